@@ -751,9 +751,11 @@ public partial class GUI_Menu : MonoBehaviour {
 					StartCoroutine(SwapRiver("Up"));
 					StartCoroutine(stickInTheWay());
 				} else if(InputManager.GetButton("DLeft", playerName) && !stick || InputManager.GetAxis("Roll", playerName) < -0.8f && !stick) {
-					
+					StartCoroutine(stickInTheWay());
+					riverSetups[currentRiver].GetComponent<RiverSetupItem>().SkipAcheivement("Left");
 				} else if(InputManager.GetButton("DRight", playerName) && !stick || InputManager.GetAxis("Roll", playerName) > 0.8f && !stick) {
-					
+					StartCoroutine(stickInTheWay());
+					riverSetups[currentRiver].GetComponent<RiverSetupItem>().SkipAcheivement("Right");
 				} else if(InputManager.GetButton("Acceleration", playerName) && !stick) { // CHOOSE THE RIVER / ANY BUTTON THEY SELECT!
 					StartCoroutine(stickInTheWay());
 					StartCoroutine(LoadRiver());

@@ -7,8 +7,52 @@ public partial class GUI_Menu : UnityEngine.MonoBehaviour
 {
     internal sealed partial class ap : Boo.Lang.GenericGenerator<object>
     {
+        internal GUI_Menu it;
+
+        public ap(GUI_Menu it)
+        {
+            this.it = it;
+        }
+
+        public override IEnumerator<object> GetEnumerator()
+        {
+            return new aq(it);
+        }
+
         internal sealed partial class aq : Boo.Lang.GenericGeneratorEnumerator<object>, IEnumerator
         {
+            internal GUI_Menu it;
+            internal int hr;
+            internal bool hs;
+            internal float ht;
+            internal string[] hu;
+            internal UISpriteAnimation hv;
+            internal float hw;
+            internal UnityEngine.Vector3 hx;
+            internal float hy;
+            internal UnityEngine.Vector3 hz;
+            internal float ia;
+            internal UnityEngine.Vector3 ib;
+            internal float ic;
+            internal UnityEngine.Vector3 id;
+            internal float ie;
+            internal UnityEngine.Vector3 ig;
+            internal float ih;
+            internal UnityEngine.Vector3 ii;
+            internal float ij;
+            internal UnityEngine.Vector3 ik;
+            internal float il;
+            internal UnityEngine.Vector3 im;
+            internal float io;
+            internal UnityEngine.Vector3 ip;
+            internal float iq;
+            internal UnityEngine.Vector3 ir;
+
+            public aq(GUI_Menu it)
+            {
+                this.it = it;
+            }
+
             /// <summary>
             /// Coroutine body for the menu start-up, split into resumable states. State 0 builds
             /// the fader and unlocks rivers. State 2 builds every label, button and bar. State 3

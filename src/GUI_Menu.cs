@@ -174,13 +174,14 @@ public partial class GUI_Menu : MonoBehaviour {
 	[HideInInspector]
 	public string countDownTimer;
 	
+	[HideInInspector]
+	public string[] joystickNames;
+	
 	/// <summary>
-	/// Unity runs an IEnumerator Start as a coroutine. Yielding 0 waits one frame, then the
-	/// coroutine ends. It is virtual, so subclasses can override it and keep the same coroutine
-	/// signature.
+	/// Unity runs an IEnumerator Start as a coroutine: the menu start-up (ap, GUI_Menu.7.cs).
 	/// </summary>
 	public virtual IEnumerator Start () {
-		yield return 0;
+		return new ap(this).GetEnumerator();
 	}
 	
 	public virtual void SwapMusic (){

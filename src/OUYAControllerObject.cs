@@ -22,9 +22,9 @@ public class OUYAControllerObject : MonoBehaviour
     public virtual float GetAxis(string ouyaMapping, OuyaSDK.OuyaPlayer player){
         float rtn;
         string strMapping = String.Empty;
-        // The player's enum value is used as the joystick number unchanged, unlike GetKeyCode,
-        // which subtracts one. Each built name, such as "Joy2 Axis 5" for RY at value 2, must be
-        // defined in the Input Manager or Input.GetAxis throws.
+        // The player's enum value is used as the joystick number unchanged, as in GetKeyCode.
+        // Each built name, such as "Joy2 Axis 5" for RY at value 2, must be defined in the
+        // Input Manager or Input.GetAxis throws.
         int p = (int)player;
         switch(ouyaMapping)
         {
@@ -60,8 +60,7 @@ public class OUYAControllerObject : MonoBehaviour
     }
 
     //KeyCodes based on OuyaPlayer
-    //JoystickButton = player 1
-    //Joystick{0} + KeyCodes where {0} is playerNum-1
+    //Joystick{0} + KeyCodes where {0} is playerNum, the pad the menu claimed
     public virtual string GetKeyCode(OuyaSDK.OuyaPlayer player, int buttonNum){
         
         int playerNum = (int)player;
@@ -69,8 +68,6 @@ public class OUYAControllerObject : MonoBehaviour
         switch(player)
         {
             case OuyaSDK.OuyaPlayer.player1:
-                // The unnumbered name matches this button on any joystick, not only the first.
-                return String.Format("JoystickButton{0}",buttonNum);
             case OuyaSDK.OuyaPlayer.player2:
             case OuyaSDK.OuyaPlayer.player3:
             case OuyaSDK.OuyaPlayer.player4:
@@ -78,8 +75,8 @@ public class OUYAControllerObject : MonoBehaviour
             case OuyaSDK.OuyaPlayer.player6:
             case OuyaSDK.OuyaPlayer.player7:
             case OuyaSDK.OuyaPlayer.player8:
-                // Enum value 3 with button 5 gives "Joystick2Button5".
-                return String.Format("Joystick{0}Button{1}",playerNum-1,buttonNum);
+                // Enum value 3 with button 5 gives "Joystick3Button5".
+                return String.Format("Joystick{0}Button{1}",playerNum,buttonNum);
             default:
                 return String.Empty;
         }
@@ -100,7 +97,7 @@ public class OUYAControllerObject : MonoBehaviour
         return Input.GetKey((KeyCode)rtn);
     }
     
-    private bool GetButton (OuyaSDK.OuyaPlayer player, OuyaSDK.KeyEnum keyCode) {
+    public virtual bool GetButton (OuyaSDK.OuyaPlayer player, OuyaSDK.KeyEnum keyCode) {
         // Button numbers follow the controller's layout, not letter order. Unlisted keys read as
         // not held.
         switch (keyCode) {

@@ -183,8 +183,16 @@ public bool TimedMode;
 	
 	
 /// <summary>
-/// Picks the node list that builds this course from the river identifier. Identifier 1 uses
-/// setup01. Identifier 10 in practice mode returns true at once, so nothing is built. Each node
+/// The river's setup number: the goal the menu stored as "RiverSetup" (1 to 6), or 10 for a
+/// practice run.
+/// </summary>
+public virtual int IDENTIFIER() {
+		return PlayerPrefs.GetInt("RiverSetup");
+	}
+
+/// <summary>
+/// Picks the node list that builds this course from the river identifier. Identifiers 1 to 6
+/// (the campaign goals) use setup01. Identifier 10 in practice mode returns true at once, so nothing is built. Each node
 /// gets the first builder it carries, checked in order: GateMaster, then StuntMaster, then
 /// TimeMaster.
 /// </summary>
@@ -194,7 +202,7 @@ public virtual bool SETUP() {
 		Debug.Log(Application.loadedLevelName + "Acheivement0" + acheivementNum);
 		Transform[] setupArray = (Transform[])null;
 		StartCoroutine(LoadCharMaps());
-		if (levelRiverIdentifier == 1) 
+		if (levelRiverIdentifier >= 1 && levelRiverIdentifier <= 6) 
 			setupArray = setup01;
 		else if (levelRiverIdentifier == 10 && practiceMode) 
 			return true;
@@ -283,6 +291,49 @@ public virtual IEnumerator Start() {
 		float xScroll = 0;
 		Water.mainTextureOffset = new Vector2(xScroll, yScroll);
 		
+	}
+
+/// <summary>
+/// Spawns a kayaker for each of "NumberOfPlayers" players (at least one) at its spawn point, on the
+/// kayak saved in "kayakSetupN" = "kayak,color,design,decal", points the camera at player 1, maybe
+/// starts rain, and reads back the coin totals so coins add up across runs.
+/// </summary>
+public virtual void GameSetup() {
+		numOfPlayers = Mathf.Clamp(PlayerPrefs.GetInt("NumberOfPlayers"), 1, 4);
+		GameObject[] prefabs = new GameObject[] { Player01_Prefab, Player02_Prefab, Player03_Prefab, Player04_Prefab };
+		Transform[] spawnPoints = new Transform[] { Player01_POS, Player02_POS, Player03_POS, Player04_POS };
+		GameObject[] players = new GameObject[4];
+		for (int i = 0; i < numOfPlayers; i++) {
+			players[i] = (GameObject)Instantiate(prefabs[i], spawnPoints[i].position, spawnPoints[i].rotation);
+			// No saved kayak yet means the first kayak with its first skins.
+			string kayakSetup = PlayerPrefs.GetString("kayakSetup" + (i + 1));
+			string[] kayakValues = (kayakSetup == string.Empty ? "0,0,0,0" : kayakSetup).Split(","[0]);
+			// The kayak sits on the kayaker and moves with it.
+			GameObject kayak = (GameObject)Instantiate(kayakArray[int.Parse(kayakValues[0])], players[i].transform.position, players[i].transform.rotation);
+			kayak.transform.parent = players[i].transform;
+			KayakScript kayakScript = (KayakScript)kayak.GetComponent(typeof(KayakScript));
+			kayakScript.SetSkin(int.Parse(kayakValues[1]), int.Parse(kayakValues[2]), int.Parse(kayakValues[3]));
+			KayakerController kayaker = (KayakerController)players[i].GetComponent(typeof(KayakerController));
+			kayaker.isPlayer = i + 1;
+			kayaker.currentKayak = kayakScript;
+		}
+		player01Kayak = players[0];
+		player02Kayak = players[1];
+		player03Kayak = players[2];
+		player04Kayak = players[3];
+		
+		// The camera follows a copy of camSetup01 put on player 1, camSetup01's own position and
+		// rotation being its offset from the kayaker.
+		GameObject camNode = (GameObject)Instantiate(camSetup01);
+		camNode.transform.parent = player01Kayak.transform;
+		camNode.transform.localPosition = camSetup01.transform.position;
+		camNode.transform.localRotation = camSetup01.transform.rotation;
+		((CameraScript)FindObjectOfType(typeof(CameraScript))).PlayerNode = camNode.transform;
+		
+		RandomRain();
+		
+		gCoins = PlayerPrefs.GetInt("GoldCoinCount");
+		mCoins = PlayerPrefs.GetInt("MoonCoinCount");
 	}
 
 /// <summary>
