@@ -22,7 +22,7 @@ public class Host
 		EngineHost.Reset();
 		UIHost.Reset();
 		Directory.CreateDirectory(dataDir);
-		Application.persistentDataPath = dataDir;
+		Application.persistentDataPath = Path.GetFullPath(dataDir);
 		Application.platform = mobile ? RuntimePlatform.IPhonePlayer : RuntimePlatform.Android;
 		Scenes.mobile = mobile;
 		Scenes.MakePrefabs();

@@ -11,7 +11,7 @@ public static class Scenes
 
 	public static GameObject[] kayaks, lockedKayaks, helmets, lockedHelmets, hairs, lockedHairs;
 	public static GameObject kayaker, camSetup, gate, stuntZone, gateDone, gateWrong, splash, rain;
-	public static Material charMat01, charMat02, charMat03, charMat04, water, hatMat01, hatMat02, hatMat03, hatMat04;
+	public static Material charMat01, charMat02, charMat03, charMat04, water;
 
 	public static GameObject Obj(string name, Transform parent, float x, float y, float z)
 	{
@@ -89,20 +89,19 @@ public static class Scenes
 		charMat02 = Mat("CharMat02", Blank(1, 1, 1));
 		charMat03 = Mat("CharMat03", Blank(1, 1, 1));
 		charMat04 = Mat("CharMat04", Blank(1, 1, 1));
-		hatMat01 = Mat("HatMatP01", Blank(1, 1, 1));
-		hatMat02 = Mat("HatMatP02", Blank(1, 1, 1));
-		hatMat03 = Mat("HatMatP03", Blank(1, 1, 1));
-		hatMat04 = Mat("HatMatP04", Blank(1, 1, 1));
+		// each player's helmet and hair have a material of their own
+		Material[] helmetMats = { Mat("HelmetMatP01", Blank(1, 1, 1)), Mat("HelmetMatP02", Blank(1, 1, 1)), Mat("HelmetMatP03", Blank(1, 1, 1)), Mat("HelmetMatP04", Blank(1, 1, 1)) };
+		Material[] hairMats = { Mat("HairMatP01", Blank(1, 1, 1)), Mat("HairMatP02", Blank(1, 1, 1)), Mat("HairMatP03", Blank(1, 1, 1)), Mat("HairMatP04", Blank(1, 1, 1)) };
 
 		kayaks = new GameObject[] {
 			Kayak("Kayak_RiverRunner", "River Runner", 3, 30, 0.6f, 0.5f),
 			Kayak("Kayak_Creeker", "Creeker", 2.5f, 36, 0.8f, 0.6f),
 			Kayak("Kayak_Playboat", "Playboat", 2, 40, 0.4f, 0.4f) };
 		lockedKayaks = new GameObject[] { Kayak("Kayak_Racer", "Racer", 4, 28, 0.9f, 0.3f) };
-		helmets = new GameObject[] { Hat("Helmet_Classic", 3), Hat("Helmet_Full", 2) };
-		lockedHelmets = new GameObject[] { Hat("Helmet_Viking", 2) };
-		hairs = new GameObject[] { Hat("Hair_Short", 3), Hat("Hair_Long", 3) };
-		lockedHairs = new GameObject[] { Hat("Hair_Mohawk", 2) };
+		helmets = new GameObject[] { Hat("Helmet_Classic", 3, helmetMats), Hat("Helmet_Full", 2, helmetMats) };
+		lockedHelmets = new GameObject[] { Hat("Helmet_Viking", 2, helmetMats) };
+		hairs = new GameObject[] { Hat("Hair_Short", 3, hairMats), Hat("Hair_Long", 3, hairMats) };
+		lockedHairs = new GameObject[] { Hat("Hair_Mohawk", 2, hairMats) };
 
 		gateDone = Prefab(Obj("GateCompleteEffect"));
 		gateDone.AddComponent<ParticleSystem>();
@@ -143,7 +142,7 @@ public static class Scenes
 	}
 
 	// a helmet or a hair: HatTypeScript on the root, the model as its first child
-	static GameObject Hat(string name, int colours)
+	static GameObject Hat(string name, int colours, Material[] mats)
 	{
 		GameObject go = Obj(name);
 		GameObject model = Obj(name + "_Model", go.transform, 0, 0, 0);
@@ -151,10 +150,10 @@ public static class Scenes
 		HatTypeScript hat = go.AddComponent<HatTypeScript>();
 		hat.MaterialArray = new Texture2D[colours];
 		for (int i = 0; i < colours; i++) hat.MaterialArray[i] = Blank(0.2f * i, 0.3f, 1 - 0.2f * i);
-		hat.MainMatP01 = hatMat01;
-		hat.MainMatP02 = hatMat02;
-		hat.MainMatP03 = hatMat03;
-		hat.MainMatP04 = hatMat04;
+		hat.MainMatP01 = mats[0];
+		hat.MainMatP02 = mats[1];
+		hat.MainMatP03 = mats[2];
+		hat.MainMatP04 = mats[3];
 		hat.hatObj = model.transform;
 		return Prefab(go);
 	}

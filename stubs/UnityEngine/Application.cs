@@ -24,64 +24,29 @@ namespace UnityEngine
 			get { return dataPath0 ?? (dataPath0 = Path.Combine(Path.GetTempPath(), "engine-data")); }
 			set { dataPath0 = value; }
 		}
-		public static string dataPath { get { return persistentDataPath; } }
-		public static string temporaryCachePath { get { return Path.GetTempPath(); } }
 		public static string loadedLevelName { get; internal set; }
-		public static int loadedLevel { get; internal set; }
-		public static bool isLoadingLevel { get { return false; } }
-		public static bool isPlaying { get { return true; } }
-		public static bool isEditor { get { return platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor; } }
-		public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
-		public static int targetFrameRate { get; set; }
-		public static bool runInBackground { get; set; }
-		public static string unityVersion { get { return "4.6.0f1"; } }
-		public static string productName { get; set; }
 
-		static Application() { loadedLevelName = ""; loadedLevel = -1; platform = RuntimePlatform.Android; }
+		static Application() { loadedLevelName = ""; platform = RuntimePlatform.Android; }
 
 		public static void LoadLevel(string name) { Engine.LoadLevel(name); }
-		public static void LoadLevel(int index) { Engine.LoadLevel(Engine.SceneName(index)); }
 		public static AsyncOperation LoadLevelAsync(string name) { return Engine.LoadLevel(name); }
-		public static AsyncOperation LoadLevelAsync(int index) { return Engine.LoadLevel(Engine.SceneName(index)); }
 		// Quit does nothing outside a built player, as in the engine's editor.
 		public static void Quit() { }
-		public static void OpenURL(string url) { }
 	}
 
 	public static class Screen
 	{
 		public static int width { get { return 1280; } }
 		public static int height { get { return 720; } }
-		public static float dpi { get { return 96; } }
-		public static bool fullScreen { get; set; }
-		public static int sleepTimeout { get; set; }
-		public static bool showCursor { get; set; }
-		public static void SetResolution(int width, int height, bool fullscreen) { }
 	}
 
 	public static class Debug
 	{
 		static string Text(object message) { return message == null ? "Null" : message.ToString(); }
 		public static void Log(object message) { Console.Error.WriteLine(Text(message)); }
-		public static void Log(object message, Object context) { Log(message); }
 		public static void LogWarning(object message) { Console.Error.WriteLine("Warning: " + Text(message)); }
-		public static void LogWarning(object message, Object context) { LogWarning(message); }
 		public static void LogError(object message) { Console.Error.WriteLine("Error: " + Text(message)); }
-		public static void LogError(object message, Object context) { LogError(message); }
 		public static void LogException(Exception exception) { Console.Error.WriteLine(exception.ToString()); }
-		public static void DrawLine(Vector3 start, Vector3 end) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
-		public static void DrawRay(Vector3 start, Vector3 dir) { }
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
-		public static void Break() { }
-		public static bool isDebugBuild { get { return true; } }
-	}
-
-	public class PlayerPrefsException : Exception
-	{
-		public PlayerPrefsException(string error) : base(error) { }
 	}
 
 	// Kept in persistentDataPath/PlayerPrefs.txt, one "kind key value" line each (i int, f float, s string),

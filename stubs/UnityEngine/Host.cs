@@ -20,7 +20,6 @@ namespace UnityEngine
 			PlayerPrefs.Reset();
 			Time.Reset();
 			Application.loadedLevelName = "";
-			Application.loadedLevel = -1;
 		}
 		public static void RegisterScene(string name, Action build) { Engine.RegisterScene(name, build); }
 		public static void MakePrefab(GameObject go) { Engine.MakePrefab(go); }
@@ -47,10 +46,9 @@ namespace UnityEngine
 		static List<Object> pendingDestroy = new List<Object>();
 		static List<KeyValuePair<Object, double>> delayedDestroy = new List<KeyValuePair<Object, double>>();
 		static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-		static List<string> sceneOrder = new List<string>();
 		static string pendingLoad;
 		static List<AsyncOperation> pendingOps = new List<AsyncOperation>();
-		static Dictionary<string, MethodInfo[]> methodCache = new Dictionary<string, MethodInfo[]>();
+		static Dictionary<KeyValuePair<Type, string>, MethodInfo[]> methodCache = new Dictionary<KeyValuePair<Type, string>, MethodInfo[]>();
 		static Dictionary<string, Exception> loggedErrors = new Dictionary<string, Exception>();
 		static bool inStep;
 		static int buildDepth, scriptDepth;
@@ -71,7 +69,6 @@ namespace UnityEngine
 			pendingDestroy.Clear();
 			delayedDestroy.Clear();
 			scenes.Clear();
-			sceneOrder.Clear();
 			pendingLoad = null;
 			pendingOps.Clear();
 			loggedErrors.Clear();
@@ -95,10 +92,6 @@ namespace UnityEngine
 			}
 			if (type == typeof(Transform) && go.tr != null)
 				return null;
-			foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type t in new Type[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-					if (t != null && go.GetComponent(t) == null)
-						AddComponent(go, t);
 			Component c = (Component)Activator.CreateInstance(type, true);
 			go.Attach(c);
 			MonoBehaviour mb = c as MonoBehaviour;
@@ -212,7 +205,7 @@ namespace UnityEngine
 
 		static MethodInfo[] Methods(Type type, string name)
 		{
-			string key = type.FullName + "::" + name;
+			KeyValuePair<Type, string> key = new KeyValuePair<Type, string>(type, name);
 			MethodInfo[] found;
 			if (methodCache.TryGetValue(key, out found))
 				return found;
@@ -271,7 +264,7 @@ namespace UnityEngine
 				return false;
 			object r = Call(m, name, arg);
 			if (r is IEnumerator && !m.destroyed && m.go.activeInHierarchy)
-				StartCoroutine(m, (IEnumerator)r, null);
+				StartCoroutine(m, (IEnumerator)r);
 			return true;
 		}
 
@@ -393,7 +386,7 @@ namespace UnityEngine
 
 		// ---- coroutines ----
 
-		internal static Coroutine StartCoroutine(MonoBehaviour m, IEnumerator routine, string methodName)
+		internal static Coroutine StartCoroutine(MonoBehaviour m, IEnumerator routine)
 		{
 			if (routine == null)
 				return null;
@@ -405,7 +398,6 @@ namespace UnityEngine
 			Coroutine c = new Coroutine();
 			c.owner = m;
 			c.routine = routine;
-			c.methodName = methodName;
 			coroutines.Add(c);
 			Advance(c);
 			return c;
@@ -441,7 +433,7 @@ namespace UnityEngine
 			if (y is WaitForSeconds)
 				c.waitUntil = Time.timeD + ((WaitForSeconds)y).seconds;
 			else if (y is IEnumerator)
-				c.wait = StartCoroutine(c.owner, (IEnumerator)y, null);
+				c.wait = StartCoroutine(c.owner, (IEnumerator)y);
 			Coroutine child = c.wait as Coroutine;
 			if (child != null)
 			{
@@ -498,11 +490,6 @@ namespace UnityEngine
 					c.done = true;
 					coroutines.Remove(c);
 				}
-		}
-
-		internal static bool HasCoroutine(MonoBehaviour m, Predicate<Coroutine> which)
-		{
-			return coroutines.Exists(c => c.owner == (object)m && which(c));
 		}
 
 		// ---- destroying ----
@@ -627,15 +614,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		internal static Type TypeByName(string name)
-		{
-			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-				foreach (Type t in a.GetTypes())
-					if ((t.Name == name || t.FullName == name) && typeof(Component).IsAssignableFrom(t))
-						return t;
-			return null;
-		}
-
 		// ---- Instantiate ----
 
 		internal static Object Instantiate(Object original, Vector3? position, Quaternion? rotation)
@@ -674,7 +652,6 @@ namespace UnityEngine
 			GameObject go = new GameObject(src.name, false);
 			go.tag = src.tag;
 			go.layer = src.layer;
-			go.isStatic = src.isStatic;
 			go.activeSelfFlag = src.activeSelfFlag;
 			map[src] = go;
 			foreach (Component c in src.components)
@@ -752,8 +729,6 @@ namespace UnityEngine
 
 		internal static void RegisterScene(string name, Action build)
 		{
-			if (!scenes.ContainsKey(name))
-				sceneOrder.Add(name);
 			scenes[name] = build;
 		}
 
@@ -773,8 +748,6 @@ namespace UnityEngine
 			return op;
 		}
 
-		internal static string SceneName(int index) { return index >= 0 && index < sceneOrder.Count ? sceneOrder[index] : null; }
-
 		static void DoLoad(string name)
 		{
 			foreach (GameObject go in objects.ToArray())
@@ -783,7 +756,6 @@ namespace UnityEngine
 			pendingDestroy.RemoveAll(o => o.destroyed);
 			delayedDestroy.RemoveAll(p => p.Key.destroyed);
 			Application.loadedLevelName = name;
-			Application.loadedLevel = sceneOrder.IndexOf(name);
 			Time.LevelLoaded();
 			buildDepth++;
 			try
@@ -795,8 +767,6 @@ namespace UnityEngine
 				buildDepth--;
 			}
 			FlushPending();
-			foreach (GameObject go in objects.ToArray())
-				Send(go, "OnLevelWasLoaded", Application.loadedLevel);
 			foreach (AsyncOperation op in pendingOps)
 				op.doneFlag = true;
 			pendingOps.Clear();

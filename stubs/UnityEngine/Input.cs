@@ -58,47 +58,6 @@ namespace UnityEngine
 		public static bool GetKey(KeyCode key) { return Held(keys, key); }
 		public static bool GetKeyDown(KeyCode key) { return Held(keys, key) && !Held(lastKeys, key); }
 		public static bool GetKeyUp(KeyCode key) { return !Held(keys, key) && Held(lastKeys, key); }
-		public static bool GetKey(string name) { return GetKey(KeyByName(name)); }
-		public static bool GetKeyDown(string name) { return GetKeyDown(KeyByName(name)); }
-		public static bool GetKeyUp(string name) { return GetKeyUp(KeyByName(name)); }
-		public static bool anyKey { get { return keys.Count > 0; } }
-		public static bool anyKeyDown { get { foreach (KeyCode k in keys) if (!lastKeys.Contains(k)) return true; return false; } }
-
-		// The engine's key names: "a", "1", "escape", "return", "up", "joystick button 0", "joystick 1 button 0" ...
-		static KeyCode KeyByName(string name)
-		{
-			string n = name.Trim().ToLowerInvariant();
-			if (n.Length == 1 && n[0] >= 'a' && n[0] <= 'z')
-				return (KeyCode)n[0];
-			if (n.Length == 1 && n[0] >= '0' && n[0] <= '9')
-				return (KeyCode)n[0];
-			switch (n)
-			{
-				case "escape": return KeyCode.Escape;
-				case "return": return KeyCode.Return;
-				case "enter": return KeyCode.KeypadEnter;
-				case "backspace": return KeyCode.Backspace;
-				case "space": return KeyCode.Space;
-				case "tab": return KeyCode.Tab;
-				case "up": return KeyCode.UpArrow;
-				case "down": return KeyCode.DownArrow;
-				case "left": return KeyCode.LeftArrow;
-				case "right": return KeyCode.RightArrow;
-				case "home": return KeyCode.Home;
-				case "end": return KeyCode.End;
-				case "delete": return KeyCode.Delete;
-				case "menu": return KeyCode.Menu;
-				case "left shift": return KeyCode.LeftShift;
-				case "right shift": return KeyCode.RightShift;
-			}
-			string[] p = n.Split(' ');
-			int a, b;
-			if (p.Length == 3 && p[0] == "joystick" && p[1] == "button" && int.TryParse(p[2], out a) && a >= 0 && a < 20)
-				return (KeyCode)(330 + a);
-			if (p.Length == 4 && p[0] == "joystick" && p[2] == "button" && int.TryParse(p[1], out b) && int.TryParse(p[3], out a) && b >= 1 && b <= 8 && a >= 0 && a < 20)
-				return (KeyCode)(350 + (b - 1) * 20 + a);
-			throw new ArgumentException("Input Key named: " + name + " is unknown");
-		}
 
 		// The Input Manager's axes: "Joy{n} Axis {k}", n 1-8, k 1-10.
 		static void CheckAxis(string name)
@@ -116,161 +75,17 @@ namespace UnityEngine
 			float v;
 			return axes.TryGetValue(axisName, out v) ? v : 0f;
 		}
-		public static float GetAxisRaw(string axisName) { return GetAxis(axisName); }
 		public static string[] GetJoystickNames() { return (string[])joystickNames.Clone(); }
 		public static string inputString { get { return typed; } }
-
-		public static int touchCount { get { return 0; } }
-		public static bool multiTouchEnabled { get; set; }
-		public static Vector3 mousePosition { get { return Vector3.zero; } }
-		public static bool GetMouseButton(int button) { return GetKey((KeyCode)(323 + button)); }
-		public static bool GetMouseButtonDown(int button) { return GetKeyDown((KeyCode)(323 + button)); }
-		public static bool GetMouseButtonUp(int button) { return GetKeyUp((KeyCode)(323 + button)); }
 	}
 
 	public enum KeyCode
 	{
 		None = 0,
 		Backspace = 8,
-		Tab = 9,
-		Clear = 12,
 		Return = 13,
-		Pause = 19,
 		Escape = 27,
-		Space = 32,
-		Exclaim = 33,
-		DoubleQuote = 34,
-		Hash = 35,
-		Dollar = 36,
-		Ampersand = 38,
-		Quote = 39,
-		LeftParen = 40,
-		RightParen = 41,
-		Asterisk = 42,
-		Plus = 43,
-		Comma = 44,
-		Minus = 45,
-		Period = 46,
-		Slash = 47,
-		Alpha0 = 48,
-		Alpha1 = 49,
-		Alpha2 = 50,
-		Alpha3 = 51,
-		Alpha4 = 52,
-		Alpha5 = 53,
-		Alpha6 = 54,
-		Alpha7 = 55,
-		Alpha8 = 56,
-		Alpha9 = 57,
-		Colon = 58,
-		Semicolon = 59,
-		Less = 60,
-		Equals = 61,
-		Greater = 62,
-		Question = 63,
-		At = 64,
-		LeftBracket = 91,
-		Backslash = 92,
-		RightBracket = 93,
-		Caret = 94,
-		Underscore = 95,
-		BackQuote = 96,
-		A = 97,
-		B = 98,
-		C = 99,
-		D = 100,
-		E = 101,
-		F = 102,
-		G = 103,
-		H = 104,
-		I = 105,
-		J = 106,
-		K = 107,
-		L = 108,
-		M = 109,
-		N = 110,
-		O = 111,
-		P = 112,
-		Q = 113,
-		R = 114,
-		S = 115,
-		T = 116,
-		U = 117,
-		V = 118,
-		W = 119,
-		X = 120,
-		Y = 121,
-		Z = 122,
-		Delete = 127,
-		Keypad0 = 256,
-		Keypad1 = 257,
-		Keypad2 = 258,
-		Keypad3 = 259,
-		Keypad4 = 260,
-		Keypad5 = 261,
-		Keypad6 = 262,
-		Keypad7 = 263,
-		Keypad8 = 264,
-		Keypad9 = 265,
-		KeypadPeriod = 266,
-		KeypadDivide = 267,
-		KeypadMultiply = 268,
-		KeypadMinus = 269,
-		KeypadPlus = 270,
-		KeypadEnter = 271,
-		KeypadEquals = 272,
-		UpArrow = 273,
-		DownArrow = 274,
-		RightArrow = 275,
-		LeftArrow = 276,
-		Insert = 277,
 		Home = 278,
-		End = 279,
-		PageUp = 280,
-		PageDown = 281,
-		F1 = 282,
-		F2 = 283,
-		F3 = 284,
-		F4 = 285,
-		F5 = 286,
-		F6 = 287,
-		F7 = 288,
-		F8 = 289,
-		F9 = 290,
-		F10 = 291,
-		F11 = 292,
-		F12 = 293,
-		F13 = 294,
-		F14 = 295,
-		F15 = 296,
-		Numlock = 300,
-		CapsLock = 301,
-		ScrollLock = 302,
-		RightShift = 303,
-		LeftShift = 304,
-		RightControl = 305,
-		LeftControl = 306,
-		RightAlt = 307,
-		LeftAlt = 308,
-		RightCommand = 309,
-		RightApple = 309,
-		LeftCommand = 310,
-		LeftApple = 310,
-		LeftWindows = 311,
-		RightWindows = 312,
-		AltGr = 313,
-		Help = 315,
-		Print = 316,
-		SysReq = 317,
-		Break = 318,
-		Menu = 319,
-		Mouse0 = 323,
-		Mouse1 = 324,
-		Mouse2 = 325,
-		Mouse3 = 326,
-		Mouse4 = 327,
-		Mouse5 = 328,
-		Mouse6 = 329,
 		JoystickButton0 = 330,
 		JoystickButton1 = 331,
 		JoystickButton2 = 332,

@@ -14,7 +14,6 @@ namespace UnityEngine
 		public string name { get { return NameOf(); } set { SetName(value); } }
 		internal virtual string NameOf() { return objName; }
 		internal virtual void SetName(string value) { objName = value; }
-		public HideFlags hideFlags { get; set; }
 
 		static bool Dead(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
 		public static implicit operator bool(Object o) { return !Dead(o); }
@@ -27,7 +26,6 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 		public override bool Equals(object o) { return o is Object && this == (Object)o; }
 		public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
-		public int GetInstanceID() { return GetHashCode(); }
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 		// Instantiate of an object that is not in a hierarchy (a material, a texture): a copy.
 		internal virtual Object CloneAsset()
@@ -43,7 +41,6 @@ namespace UnityEngine
 		public static void Destroy(Object obj) { Engine.Destroy(obj, 0); }
 		public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
 		public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
-		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { Engine.DestroyNow(obj); }
 		public static void DontDestroyOnLoad(Object target) { Engine.KeepOnLoad(target); }
 		public static Object FindObjectOfType(Type type) { Object[] all = FindObjectsOfType(type); return all.Length > 0 ? all[0] : null; }
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
@@ -51,9 +48,7 @@ namespace UnityEngine
 		public static T[] FindObjectsOfType<T>() where T : Object { return Array.ConvertAll(FindObjectsOfType(typeof(T)), o => (T)o); }
 	}
 
-	public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSave = 4, NotEditable = 8, HideAndDontSave = 13 }
 	public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
 
 	public sealed class GameObject : Object
 	{
@@ -99,17 +94,9 @@ namespace UnityEngine
 		}
 		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 		public void SetActive(bool value) { Engine.SetActive(this, value); }
-		public void SetActiveRecursively(bool state)
-		{
-			foreach (Transform c in tr.children.ToArray())
-				c.gameObject.SetActiveRecursively(state);
-			SetActive(state);
-		}
-		public bool isStatic { get; set; }
 
 		public Component AddComponent(Type type) { return Engine.AddComponent(this, type); }
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-		public Component AddComponent(string className) { return AddComponent(Engine.TypeByName(className)); }
 
 		public Component GetComponent(Type type)
 		{
@@ -144,34 +131,18 @@ namespace UnityEngine
 			return null;
 		}
 		public T GetComponentInChildren<T>() where T : Component { return (T)GetComponentInChildren(typeof(T)); }
-		public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
+		// this object's and its active children's, depth first
+		public T[] GetComponentsInChildren<T>() where T : Component
 		{
-			List<Component> list = new List<Component>();
-			CollectInChildren(type, includeInactive, list);
+			List<T> list = new List<T>();
+			if (activeInHierarchy)
+			{
+				list.AddRange(GetComponents<T>());
+				foreach (Transform child in tr.children)
+					list.AddRange(child.gameObject.GetComponentsInChildren<T>());
+			}
 			return list.ToArray();
 		}
-		void CollectInChildren(Type type, bool includeInactive, List<Component> list)
-		{
-			if (!includeInactive && !activeInHierarchy)
-				return;
-			list.AddRange(GetComponents(type));
-			foreach (Transform child in tr.children)
-				child.gameObject.CollectInChildren(type, includeInactive, list);
-		}
-		public T[] GetComponentsInChildren<T>() where T : Component { return GetComponentsInChildren<T>(false); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return Array.ConvertAll(GetComponentsInChildren(typeof(T), includeInactive), c => (T)c); }
-		public Component GetComponentInParent(Type type)
-		{
-			for (Transform t = tr; t != null; t = t.parent)
-			{
-				Component c = t.gameObject.GetComponent(type);
-				if (c != null)
-					return c;
-			}
-			return null;
-		}
-		public T GetComponentInParent<T>() where T : Component { return (T)GetComponentInParent(typeof(T)); }
 
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
@@ -181,38 +152,11 @@ namespace UnityEngine
 			if (!Engine.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
-		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object value) { BroadcastMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
-		{
-			bool any = Engine.Send(this, methodName, value);
-			foreach (Transform child in tr.children.ToArray())
-				child.gameObject.BroadcastMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-			if (!any && options == SendMessageOptions.RequireReceiver && tr.childCount == 0)
-				Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-		}
-		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			bool any = false;
-			for (Transform t = tr; t != null; t = t.parent)
-				any |= Engine.Send(t.gameObject, methodName, value);
-			if (!any && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
 
 		public static GameObject Find(string name) { return Engine.FindGameObject(name); }
 		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
 		public static GameObject FindGameObjectWithTag(string tag) { GameObject[] all = FindGameObjectsWithTag(tag); return all.Length > 0 ? all[0] : null; }
 		public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.FindWithTag(tag); }
-		public static GameObject CreatePrimitive(PrimitiveType type)
-		{
-			GameObject go = new GameObject(type.ToString());
-			go.AddComponent<MeshFilter>();
-			go.AddComponent<MeshRenderer>();
-			if (type == PrimitiveType.Cube)
-				go.AddComponent<BoxCollider>();
-			return go;
-		}
 
 		// Component shortcuts
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
@@ -243,20 +187,12 @@ namespace UnityEngine
 		public T[] GetComponents<T>() where T : Component { return go.GetComponents<T>(); }
 		public Component GetComponentInChildren(Type type) { return go.GetComponentInChildren(type); }
 		public T GetComponentInChildren<T>() where T : Component { return go.GetComponentInChildren<T>(); }
-		public Component[] GetComponentsInChildren(Type type) { return go.GetComponentsInChildren(type); }
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive) { return go.GetComponentsInChildren(type, includeInactive); }
 		public T[] GetComponentsInChildren<T>() where T : Component { return go.GetComponentsInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return go.GetComponentsInChildren<T>(includeInactive); }
-		public Component GetComponentInParent(Type type) { return go.GetComponentInParent(type); }
-		public T GetComponentInParent<T>() where T : Component { return go.GetComponentInParent<T>(); }
 
 		public void SendMessage(string methodName) { go.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { go.SendMessage(methodName, value, options); }
 		public void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName, options); }
-		public void BroadcastMessage(string methodName) { go.BroadcastMessage(methodName); }
-		public void BroadcastMessage(string methodName, object value) { go.BroadcastMessage(methodName, value); }
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options) { go.BroadcastMessage(methodName, value, options); }
 
 		public Rigidbody rigidbody { get { return go.rigidbody; } }
 		public Renderer renderer { get { return go.renderer; } }
@@ -272,44 +208,18 @@ namespace UnityEngine
 	{
 		internal bool enabledFlag = true;
 		public bool enabled { get { return enabledFlag; } set { Engine.SetEnabled(this, value); } }
-		public bool isActiveAndEnabled { get { return enabledFlag && go != null && go.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool awoken, started;
 
-		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine, null); }
+		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-		public Coroutine StartCoroutine(string methodName, object value)
-		{
-			object r = Engine.Call(this, methodName, value);
-			return r is IEnumerator ? Engine.StartCoroutine(this, (IEnumerator)r, methodName) : null;
-		}
-		public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, c => c.methodName == methodName); }
 		public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutines(this, c => c.routine == routine); }
 		public void StopCoroutine(Coroutine routine) { Engine.StopCoroutines(this, c => c == routine); }
 		public void StopAllCoroutines() { Engine.StopCoroutines(this, c => true); }
-
-		public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, -1); }
-		public void InvokeRepeating(string methodName, float time, float repeatRate) { StartCoroutine(Invoker(methodName, time, repeatRate)); }
-		IEnumerator Invoker(string methodName, float time, float repeatRate)
-		{
-			yield return new WaitForSeconds(time);
-			do
-			{
-				Engine.Call(this, methodName, null);
-				if (repeatRate >= 0)
-					yield return new WaitForSeconds(repeatRate);
-			} while (repeatRate >= 0);
-		}
-		public void CancelInvoke() { Engine.StopCoroutines(this, c => c.invoke != null); }
-		public void CancelInvoke(string methodName) { Engine.StopCoroutines(this, c => c.invoke == methodName); }
-		public bool IsInvoking(string methodName) { return Engine.HasCoroutine(this, c => c.invoke == methodName); }
-
 		public static void print(object message) { Debug.Log(message); }
-		public bool useGUILayout { get; set; }
 	}
 
 	public class YieldInstruction
@@ -320,7 +230,6 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
-		internal string methodName, invoke;
 		internal object wait;          // what the routine yielded last
 		internal int waitFrame;        // frame it yielded in
 		internal double waitUntil;     // scaled time a WaitForSeconds ends
@@ -335,21 +244,10 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public sealed class WaitForFixedUpdate : YieldInstruction
-	{
-	}
-
-	public sealed class WaitForEndOfFrame : YieldInstruction
-	{
-	}
-
-	public class AsyncOperation : YieldInstruction
+	public sealed class AsyncOperation : YieldInstruction
 	{
 		internal bool doneFlag;
 		public bool isDone { get { return doneFlag; } }
-		public float progress { get { return doneFlag ? 1f : 0f; } }
-		public bool allowSceneActivation { get; set; }
-		public int priority { get; set; }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]
@@ -366,39 +264,6 @@ namespace UnityEngine
 	public sealed class AddComponentMenu : Attribute
 	{
 		public AddComponentMenu(string menuName) { }
-		public AddComponentMenu(string menuName, int order) { }
-	}
-
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-	public sealed class RequireComponent : Attribute
-	{
-		public Type m_Type0, m_Type1, m_Type2;
-		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; m_Type2 = requiredComponent3; }
-	}
-
-	[AttributeUsage(AttributeTargets.Class)]
-	public sealed class ExecuteInEditMode : Attribute
-	{
-	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class RangeAttribute : Attribute
-	{
-		public RangeAttribute(float min, float max) { }
-	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class TooltipAttribute : Attribute
-	{
-		public TooltipAttribute(string tooltip) { }
-	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class HeaderAttribute : Attribute
-	{
-		public HeaderAttribute(string header) { }
 	}
 
 	public class UnityException : Exception
