@@ -51,7 +51,7 @@ public class Host
 				case "pads": return Pads(int.Parse(w[1]));
 				case "press": return Press(int.Parse(w[1]), w[2], w.Length > 3 ? F(w[3]) : 0.1f);
 				case "stick": return Stick(int.Parse(w[1]), w[2], F(w[3]));
-				case "type": EngineHost.SetInputString(line.Trim().Substring(4).Trim() + "\n"); EngineHost.Step(); return "";
+				case "type": EngineHost.SetInputString(line.Trim().Substring(4).Trim().Replace("\\b", "\b") + "\n"); EngineHost.Step(); return "";
 				case "touch":
 					if (!UIHost.Tap(w[1])) return "no visible touchable " + w[1];
 					EngineHost.Step();

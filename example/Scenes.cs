@@ -94,10 +94,10 @@ public static class Scenes
 		Material[] hairMats = { Mat("HairMatP01", Blank(1, 1, 1)), Mat("HairMatP02", Blank(1, 1, 1)), Mat("HairMatP03", Blank(1, 1, 1)), Mat("HairMatP04", Blank(1, 1, 1)) };
 
 		kayaks = new GameObject[] {
-			Kayak("Kayak_RiverRunner", "River Runner", 3, 30, 0.6f, 0.5f),
-			Kayak("Kayak_Creeker", "Creeker", 2.5f, 36, 0.8f, 0.6f),
+			Kayak("Kayak_RiverRunner", "River Runner", 2.5f, 30, 0.6f, 0.5f),
+			Kayak("Kayak_Creeker", "Creeker", 2.3f, 36, 0.8f, 0.6f),
 			Kayak("Kayak_Playboat", "Playboat", 2, 40, 0.4f, 0.4f) };
-		lockedKayaks = new GameObject[] { Kayak("Kayak_Racer", "Racer", 4, 28, 0.9f, 0.3f) };
+		lockedKayaks = new GameObject[] { Kayak("Kayak_Racer", "Racer", 2.4f, 28, 0.9f, 0.3f) };
 		helmets = new GameObject[] { Hat("Helmet_Classic", 3, helmetMats), Hat("Helmet_Full", 2, helmetMats) };
 		lockedHelmets = new GameObject[] { Hat("Helmet_Viking", 2, helmetMats) };
 		hairs = new GameObject[] { Hat("Hair_Short", 3, hairMats), Hat("Hair_Long", 3, hairMats) };

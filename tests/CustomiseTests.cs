@@ -129,8 +129,8 @@ public class CustomiseTests
 		Assert.Contains("Character_Ann = ", p.Do("prefs"));
 
 		// rename in the label and change the helmet; loading puts both back
-		p.Do("wait 3", "press 1 O", "wait 0.3", "type X");
-		Assert.Contains("text: AnnX", p.Do("screen"));
+		p.Do("wait 3", "press 1 O", "wait 0.3", "type XY\\b");
+		Assert.Contains("text: AnnX\n", p.Do("screen") + "\n");
 		Press(p, "DOWN", "DOWN", "RIGHT", "UP");
 		Assert.StartsWith("Helmet_Classic", Chars().visibleHelmet.name);
 		Press(p, "RIGHT");
@@ -141,6 +141,9 @@ public class CustomiseTests
 		string screen = p.Do("screen");
 		Assert.Contains("CharacterDeletedIcon.png", screen);
 		Assert.DoesNotContain("text: Ann", screen);
-		Assert.DoesNotContain("Character_Ann", p.Do("prefs"));
+		Assert.DoesNotContain("Ann", p.Do("prefs"));
+		// nothing left to load: the label stays empty of it
+		Press(p, "RIGHT");
+		Assert.DoesNotContain("text: Ann", p.Do("screen"));
 	}
 }

@@ -6,10 +6,10 @@ using Xunit;
 public class KayakTests
 {
 	// pad 1 claims the game, Campaign, R1 to the river select, O starts River01; the player has control
-	static Play River(string dayMode = null)
+	static Play River(int dayMode = 0, int pads = 1)
 	{
-		Play p = new Play("pads 1", "wait 1", "press 1 O", "wait 1.5", "press 1 O", "wait 2.5", "press 1 R1", "wait 2.5");
-		if (dayMode != null) PlayerPrefs.SetInt("dayMode", int.Parse(dayMode));
+		Play p = new Play("pads " + pads, "wait 1", "press 1 O", "wait 1.5", "press 1 O", "wait 2.5", "press 1 R1", "wait 2.5");
+		if (dayMode > 0) PlayerPrefs.SetInt("dayMode", dayMode);
 		p.Do("press 1 O", "wait 7");
 		Assert.True(Start().playerMode);
 		return p;
@@ -167,7 +167,8 @@ public class KayakTests
 	[Fact]
 	public void LostPadPausesUntilAPadReclaimsIt()
 	{
-		Play p = River();
+		// two pads at the start, one player
+		Play p = River(0, 2);
 		StartScript s = Start();
 		p.Do("pads 0", "wait 0.2");
 		Assert.True(s.gamePaused);
@@ -188,6 +189,7 @@ public class KayakTests
 		p.Do("wait 1");
 		Assert.False(s.gamePaused);
 		Assert.True(s.riverTime > t + 0.9f);
+		Assert.DoesNotContain("ControllerInactive.png", Sprites(p));
 	}
 
 	[Fact]
@@ -206,7 +208,7 @@ public class KayakTests
 	public void NightSavedGivesTheNightRiverRetryInDayGivesDayRainAtMostOnce()
 	{
 		// the menu's start-up stores day; night is saved on the river select
-		Play p = River("2");
+		Play p = River(2);
 		DayNightCycle c = Object.FindObjectOfType<DayNightCycle>();
 		Assert.True(c.moon.activeSelf);
 		Assert.False(c.sun.activeSelf);

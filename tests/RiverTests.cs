@@ -1,4 +1,4 @@
-using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -50,7 +50,8 @@ public class RiverTests
 		foreach (int goal in new[] { 1, 4 })
 		{
 			Play p = ToRiverSelect();
-			for (int i = 1; i < goal; i++) p.Do("press 1 RIGHT", "wait 0.6");
+			// the first RIGHT selects goal 1
+			for (int i = 0; goal > 1 && i < goal; i++) p.Do("press 1 RIGHT", "wait 0.6");
 			p.Do("press 1 O", "wait 3");
 			Assert.Equal("scene River01\n", p.Do("scene"));
 			Assert.Equal(goal, PlayerPrefs.GetInt("RiverSetup"));
@@ -141,7 +142,7 @@ public class RiverTests
 		Assert.Equal("scene MenuScene\n", p.Do("scene"));
 		s = p.Do("wait 2.5", "screen");
 		Assert.Contains("StartGameBtn.png", s);
-		Assert.Equal(2, s.Split('\n')[0].Split(' ').Count(f => f == "AcheivedIcon.png"));
+		Assert.Equal(2, Regex.Matches(s, @"AcheivedIcon\.png").Count);
 		Assert.DoesNotContain("CampaignBtn", s);
 	}
 

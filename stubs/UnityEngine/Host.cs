@@ -767,6 +767,10 @@ namespace UnityEngine
 				buildDepth--;
 			}
 			FlushPending();
+			// then every object hears which level was loaded, as the engine tells them
+			int level = new List<string>(scenes.Keys).IndexOf(name);
+			foreach (GameObject go in objects.ToArray())
+				Send(go, "OnLevelWasLoaded", level);
 			foreach (AsyncOperation op in pendingOps)
 				op.doneFlag = true;
 			pendingOps.Clear();
