@@ -128,7 +128,12 @@ public class RiverTests
 	public void FinishAfterAllGatesSavesGoalsAndReturnsToRiverSelect()
 	{
 		Play p = River("River01");
-		p.Do(Gate(1, "A"), Gate(1, "B"), Gate(2, "A"), Gate(2, "B"), "wait 1", "enter FinishLine", "wait 1.1");
+		p.Do(Gate(1, "A"), Gate(1, "B"), Gate(2, "A"), Gate(2, "B"), "wait 1");
+		// the loader kept from the menu plays the river's music
+		AudioSource music = Find<loadingScript>().audio;
+		Assert.Same(Script().runningTheRiver, music.clip);
+		Assert.True(music.isPlaying);
+		p.Do("enter FinishLine", "wait 1.1");
 		string prefs = p.Do("prefs");
 		Assert.Contains("River01Acheivement01 = 2", prefs);
 		Assert.Contains("River01Acheivement02 = 2", prefs);
@@ -141,6 +146,7 @@ public class RiverTests
 		p.Do("wait 5.5");
 		Assert.Equal("scene MenuScene\n", p.Do("scene"));
 		s = p.Do("wait 2.5", "screen");
+		Assert.Same(Find<GUI_Menu>().MenuAudio, music.clip);
 		Assert.Contains("StartGameBtn.png", s);
 		Assert.Equal(2, Regex.Matches(s, @"AcheivedIcon\.png").Count);
 		Assert.DoesNotContain("CampaignBtn", s);
