@@ -53,10 +53,9 @@ public class loadingScript : MonoBehaviour
 		audioOn = PlayerPrefs.GetInt("audioOn") > 1;
 		TimeRemaining = PlayerPrefs.HasKey("TimeRemaining") ? PlayerPrefs.GetFloat("TimeRemaining") : trialLength;
 		CheckLicence();
-		OnLevelWasLoaded(0);
 	}
 
-	// The river keeps the count of pads it was started with.
+	// After every load, the first included: the river keeps the count of pads it was started with.
 	public virtual void OnLevelWasLoaded(int level) {
 		Controllers = Input.GetJoystickNames();
 		ControllerCount = Controllers.Length;
@@ -78,8 +77,11 @@ public class loadingScript : MonoBehaviour
 		if (TimeRemaining > 0) {
 			int before = (int)TimeRemaining;
 			TimeRemaining = Mathf.Max(TimeRemaining - Time.deltaTime, 0);
-			PlayerPrefs.SetFloat("TimeRemaining", TimeRemaining);
-			if ((int)TimeRemaining != before) PlayerPrefs.Save();
+			// kept once a second and when it runs out, not every frame
+			if ((int)TimeRemaining != before || TimeRemaining == 0) {
+				PlayerPrefs.SetFloat("TimeRemaining", TimeRemaining);
+				PlayerPrefs.Save();
+			}
 			CheckLicence();
 			// The trial is over: a menu on screen is built again, locked.
 			if (!WW3DIsUnlocked && FindObjectOfType(typeof(GUI_Menu))) Application.LoadLevel(Application.loadedLevelName);
