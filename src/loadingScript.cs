@@ -49,6 +49,8 @@ public class loadingScript : MonoBehaviour
 		DontDestroyOnLoad(gameObject);
 		jCommander.loader = this;
 		PlayerPrefs.SetInt("StartCount", PlayerPrefs.GetInt("StartCount") + 1);
+		// a first start has sound
+		if (!PlayerPrefs.HasKey("audioOn")) PlayerPrefs.SetInt("audioOn", 2);
 		PlayerPrefs.Save();
 		audioOn = PlayerPrefs.GetInt("audioOn") > 1;
 		TimeRemaining = PlayerPrefs.HasKey("TimeRemaining") ? PlayerPrefs.GetFloat("TimeRemaining") : trialLength;
@@ -83,8 +85,11 @@ public class loadingScript : MonoBehaviour
 				PlayerPrefs.Save();
 			}
 			CheckLicence();
-			// The trial is over: a menu on screen is built again, locked.
-			if (!WW3DIsUnlocked && FindObjectOfType(typeof(GUI_Menu))) Application.LoadLevel(Application.loadedLevelName);
+			// The trial is over, in the menu or a river: the menu opens again on the locked main menu.
+			if (!WW3DIsUnlocked) {
+				PlayerPrefs.SetInt("LoadOnScreen", 0);
+				Application.LoadLevel("MenuScene");
+			}
 		}
 	}
 }

@@ -44,6 +44,7 @@ public class MenuTests
 		Assert.Contains("CampaignBtnSelected.png", screen);
 		Assert.Contains("MultiplayerBtn.png", screen);
 		Assert.Contains("Trial", screen);
+		Assert.Contains("audioOn = 2", p.Do("prefs"));
 		// no pads: the main menu at once
 		screen = new Play("wait 0.5").Do("screen");
 		Assert.Contains("CampaignBtnSelected.png", Sprites(screen));
@@ -113,6 +114,25 @@ public class MenuTests
 		again.Execute("wait 2.5");
 		Assert.Contains("PracticeMode = 2", again.Execute("prefs"));
 		Assert.Contains("CharacterBtnSelected.png", Sprites(again.Execute("screen")));
+	}
+
+	[Fact]
+	public void TrialRunningOutInARiverEndsOnTheLockedMainMenu()
+	{
+		Play p = new Play("pads 1");
+		PlayerPrefs.SetFloat("TimeRemaining", 15);
+		ToRiverSelect(p).Do("press 1 O", "wait 3");
+		Assert.Equal("scene River01", p.Do("scene").Trim());
+		p.Do("wait 6");
+		Assert.Equal("scene MenuScene", p.Do("scene").Trim());
+		string screen = p.Do("screen");
+		Assert.Contains("UnlockBtnSelected.png", Sprites(screen));
+		Assert.DoesNotContain("CampaignBtnSelected.png", Sprites(screen));
+		Assert.DoesNotContain("Trial", screen);
+		// O there asks the store, which answers not paid: no river starts
+		p.Do("press 1 O", "wait 3");
+		Assert.Equal("scene MenuScene", p.Do("scene").Trim());
+		Assert.Contains("UnlockBtnSelected.png", Sprites(p.Do("screen")));
 	}
 
 	[Fact]
@@ -285,28 +305,30 @@ public class MenuTests
 		string data = Path.Combine(Path.GetTempPath(), "kayak-test-" + Guid.NewGuid().ToString("N"));
 		Host h = new Host(data, true);
 		h.Execute("wait 0.5");
-		Assert.Equal(0f, AudioListener.volume);
+		// a first start has sound
+		Assert.Contains("audioOn = 2", h.Execute("prefs"));
+		Assert.Equal(1f, AudioListener.volume);
 		Assert.Equal("", h.Execute("touch SettingsBtn.png"));
 		h.Execute("wait 1.2");
-		Assert.Contains("SoundBtn.png", Sprites(h.Execute("screen")));
+		Assert.Contains("SoundBtnSelected.png", Sprites(h.Execute("screen")));
+		h.Execute("touch SoundBtnSelected.png");
+		Assert.Contains("audioOn = 1", h.Execute("prefs"));
+		Assert.Equal(0f, AudioListener.volume);
+		Assert.False(Find<loadingScript>().audioOn);
 		h.Execute("touch SoundBtn.png");
 		Assert.Contains("audioOn = 2", h.Execute("prefs"));
 		Assert.Equal(1f, AudioListener.volume);
-		Assert.True(Find<loadingScript>().audioOn);
-		h.Execute("touch SoundBtn.png");
-		Assert.Contains("audioOn = 1", h.Execute("prefs"));
-		Assert.Equal(0f, AudioListener.volume);
-		h.Execute("touch SoundBtn.png");
+		h.Execute("touch SoundBtnSelected.png");
 		h.Execute("touch ReturnBtn.png");
 		h.Execute("wait 1.2");
 		string[] s = Sprites(h.Execute("screen"));
 		Assert.DoesNotContain("SoundBtn.png", s);
 		Assert.Contains("CampaignBtnSelected.png", s);
-		// the saved setting applies at the next start
-		AudioListener.volume = 0;
+		// the saved setting (off) applies at the next start
+		AudioListener.volume = 1;
 		h = new Host(data, true);
 		h.Execute("wait 0.5");
-		Assert.Equal(1f, AudioListener.volume);
-		Assert.True(Find<GUI_Menu>().SoundBtn.selected);
+		Assert.Equal(0f, AudioListener.volume);
+		Assert.False(Find<GUI_Menu>().SoundBtn.selected);
 	}
 }
