@@ -100,11 +100,15 @@ public class Host
 		if (pad < 1 || pad > 8) return "pad must be 1 to 8";
 		KeyCode any = (KeyCode)(330 + k);
 		KeyCode own = (KeyCode)(350 + (pad - 1) * 20 + k);
+		// a trigger is an axis too (LT, RT), fully pressed while held
+		string trigger = k == 12 ? "LT" : k == 13 ? "RT" : null;
 		EngineHost.SetKey(any, true);
 		EngineHost.SetKey(own, true);
+		if (trigger != null) Stick(pad, trigger, 1);
 		EngineHost.Run(seconds);
 		EngineHost.SetKey(any, false);
 		EngineHost.SetKey(own, false);
+		if (trigger != null) Stick(pad, trigger, 0);
 		EngineHost.Step();
 		return "";
 	}

@@ -47,10 +47,10 @@ public static class RiverScene
 		StartScript start = master.AddComponent<StartScript>();
 		start.pauseForStart = 1;
 		start.Water = Scenes.water;
-		start.Player01_Prefab = Scenes.kayaker;
-		start.Player02_Prefab = Scenes.kayaker;
-		start.Player03_Prefab = Scenes.kayaker;
-		start.Player04_Prefab = Scenes.kayaker;
+		start.Player01_Prefab = Scenes.kayakers[0];
+		start.Player02_Prefab = Scenes.kayakers[1];
+		start.Player03_Prefab = Scenes.kayakers[2];
+		start.Player04_Prefab = Scenes.kayakers[3];
 		start.Player01_POS = Scenes.Obj("Player01_POS", null, -2, 0, 0).transform;
 		start.Player02_POS = Scenes.Obj("Player02_POS", null, 2, 0, 0).transform;
 		start.Player03_POS = Scenes.Obj("Player03_POS", null, -4, 0, -4).transform;

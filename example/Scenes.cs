@@ -10,7 +10,8 @@ public static class Scenes
 	public static readonly string[] riverScenes = { "River01", "River02", "River03", "River04", "RiverPractice" };
 
 	public static GameObject[] kayaks, lockedKayaks, helmets, lockedHelmets, hairs, lockedHairs;
-	public static GameObject kayaker, camSetup, gate, stuntZone, gateDone, gateWrong, splash, rain;
+	public static GameObject[] kayakers;
+	public static GameObject camSetup, gate, stuntZone, gateDone, gateWrong, splash, rain;
 	public static Material charMat01, charMat02, charMat03, charMat04, water;
 
 	public static GameObject Obj(string name, Transform parent, float x, float y, float z)
@@ -113,7 +114,7 @@ public static class Scenes
 		rain.AddComponent<ParticleSystem>();
 		gate = Gate();
 		stuntZone = StuntZonePrefab();
-		kayaker = Kayaker();
+		kayakers = new GameObject[] { Kayaker(charMat01), Kayaker(charMat02), Kayaker(charMat03), Kayaker(charMat04) };
 		// the camera's place behind the kayaker: GameSetup puts a copy on player 1, this position as the offset
 		camSetup = Prefab(Obj("CamSetup01", null, 0, 3, -7));
 		camSetup.transform.rotation = Quaternion.Euler(15, 0, 0);
@@ -197,8 +198,9 @@ public static class Scenes
 		return Prefab(go);
 	}
 
-	// the kayaker as KayakerController expects it; StartScript.GameSetup spawns it and gives it its kayak
-	static GameObject Kayaker()
+	// the kayaker as KayakerController expects it, its paddler wearing a player's character map;
+	// StartScript.GameSetup spawns it and gives it its kayak
+	static GameObject Kayaker(Material charMat)
 	{
 		GameObject go = Obj("Kayaker");
 		go.tag = "Player";
@@ -218,7 +220,7 @@ public static class Scenes
 
 		Transform seat = Obj("CharacterSeat", go.transform, 0, 0.3f, 0).transform;
 		GameObject paddler = Obj("Paddler_Character", seat, 0, 0.3f, 0);
-		Model(paddler, charMat01);
+		Model(paddler, charMat);
 		Transform t = paddler.transform;
 		foreach (string bone in new string[] { "Hips", "Spine", "Chest", "Neck", "Head", "HatNode_NeutralPose", "HatNode" })
 			t = Obj(bone, t, 0, t.position.y + 0.15f, 0).transform;

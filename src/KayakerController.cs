@@ -280,6 +280,8 @@ public class KayakerController : MonoBehaviour {
             if(isPaused){
                 ResetVel();
                 isPaused  =false; //we are not paused now 
+                //the pad that re-claimed this slot in the pause menu drives it from now on
+                playerName = loader.Players[isPlayer - 1];
             }
             //if his kayaker has just started the game
             if(!justSaidLetsGo){

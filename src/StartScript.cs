@@ -227,7 +227,7 @@ public virtual bool SETUP() {
 
 /// <summary>
 /// Loads the painted character textures from persistent storage into the shared materials. Char01
-/// is always loaded; the others load only when NumberOfPlayers equals their number exactly.
+/// is always loaded; the others up to NumberOfPlayers.
 /// </summary>
 public virtual IEnumerator LoadCharMaps() {
 		int numberOfPlayers = PlayerPrefs.GetInt("NumberOfPlayers");
@@ -235,15 +235,15 @@ public virtual IEnumerator LoadCharMaps() {
 		WWW www1 = new WWW("File://" + Application.persistentDataPath + "/CharacterMaps/Char01.png");
 		yield return www1;
 		charMat01.mainTexture = www1.texture;
-		if (numberOfPlayers == 2) { WWW www2 = new WWW("File://" + Application.persistentDataPath + "/CharacterMaps/Char02.png");
+		if (numberOfPlayers >= 2) { WWW www2 = new WWW("File://" + Application.persistentDataPath + "/CharacterMaps/Char02.png");
 			yield return www2;
 			charMat02.mainTexture = www2.texture;
 		}
-		if (numberOfPlayers == 3) { WWW www3 = new WWW("File://" + Application.persistentDataPath + "/CharacterMaps/Char03.png");
+		if (numberOfPlayers >= 3) { WWW www3 = new WWW("File://" + Application.persistentDataPath + "/CharacterMaps/Char03.png");
 			yield return www3;
 			charMat03.mainTexture = www3.texture;
 		}
-		if (numberOfPlayers == 4) { WWW www4 = new WWW("File://" + Application.persistentDataPath + "/CharacterMaps/Char04.png");
+		if (numberOfPlayers >= 4) { WWW www4 = new WWW("File://" + Application.persistentDataPath + "/CharacterMaps/Char04.png");
 			yield return www4;
 			charMat04.mainTexture = www4.texture;
 		}
@@ -334,6 +334,8 @@ public virtual void GameSetup() {
 		
 		gCoins = PlayerPrefs.GetInt("GoldCoinCount");
 		mCoins = PlayerPrefs.GetInt("MoonCoinCount");
+		// the moon meter from the saved total, full above 5000 as CoinGrab leaves it
+		mCoinsPer = Mathf.Min(mCoins/5000, 1);
 	}
 
 /// <summary>

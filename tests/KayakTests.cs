@@ -43,6 +43,9 @@ public class KayakTests
 		Assert.True(x > 0.2f, "heading " + k.transform.forward);
 		p.Do("stick 1 LX -1", "wait 0.6", "stick 1 LX 0");
 		Assert.True(k.transform.forward.x < x - 0.2f, "heading " + k.transform.forward);
+		// the right trigger turns right
+		p.Do("press 1 R2 0.5");
+		Assert.True(k.Direction > 0.5f, "Direction " + k.Direction);
 		// strokes build speed: 2 s of paddling go well beyond the drift (about 0.4 m)
 		Assert.True(forward > 5, "moved " + forward + " in " + k.currentKayak.kayakName);
 	}
@@ -179,7 +182,8 @@ public class KayakTests
 		// no pad to press with
 		p.Do("press 1 O", "wait 1");
 		Assert.True(s.gamePaused);
-		p.Do("pads 1", "wait 0.2", "press 1 O", "wait 0.7");
+		// pad 2 claims the slot and paddles its kayak
+		p.Do("pads 2", "wait 0.2", "press 2 O", "wait 0.7");
 		Assert.False(s.gamePaused);
 		shown = Sprites(p);
 		Assert.DoesNotContain("ControllerInactive.png", shown);
@@ -190,6 +194,8 @@ public class KayakTests
 		Assert.False(s.gamePaused);
 		Assert.True(s.riverTime > t + 0.9f);
 		Assert.DoesNotContain("ControllerInactive.png", Sprites(p));
+		p.Do("stick 2 LY -1", "wait 1");
+		Assert.True(Kayak().Speed > 0.5f, "Speed " + Kayak().Speed);
 	}
 
 	[Fact]

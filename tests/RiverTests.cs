@@ -1,3 +1,4 @@
+using System.IO;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -218,5 +219,34 @@ public class RiverTests
 		Assert.Equal(30, PlayerPrefs.GetInt("MoonCoinCount"));
 		string s = p.Do("wait 2.1", "screen");
 		Assert.DoesNotContain("MeterBG", s);
+		// above 5000 moon coins the meter is full
+		River("River01", "MoonCoinCount", 6000).Do("enter MoonCoin1");
+		Assert.Equal(1, Hud().MoonCBar.value);
+	}
+
+	[Fact]
+	public void EachPlayerWearsTheCharacterMapSavedForThem()
+	{
+		Play p = new Play("wait 0.1");
+		Directory.CreateDirectory(Path.Combine(p.data, "CharacterMaps"));
+		Color[][] maps = new Color[4][];
+		for (int n = 1; n <= 3; n++)
+		{
+			Texture2D map = new Texture2D(2, 2);
+			map.SetPixels(maps[n] = new[] { Color.red, new Color(0, n * 51 / 255f, 0, 1), Color.blue, Color.white });
+			File.WriteAllBytes(Path.Combine(p.data, "CharacterMaps", "Char0" + n + ".png"), map.EncodeToPNG());
+		}
+		PlayerPrefs.SetInt("NumberOfPlayers", 3);
+		PlayerPrefs.SetInt("RiverSetup", 1);
+		Application.LoadLevel("River01");
+		p.Do("wait 4.2");
+		foreach (GameObject player in GameObject.FindGameObjectsWithTag("Player"))
+		{
+			int n = player.GetComponent<KayakerController>().isPlayer;
+			Renderer paddler = player.transform.FindChild("CharacterSeat/Paddler_Character").renderer;
+			Assert.Equal("CharMat0" + n, paddler.material.name);
+			Assert.Equal(maps[n], ((Texture2D)paddler.material.mainTexture).GetPixels());
+		}
+		Assert.Equal(3, GameObject.FindGameObjectsWithTag("Player").Length);
 	}
 }
