@@ -96,7 +96,8 @@ public class CharacterBuilder : MonoBehaviour {
 	//keeps the shown player's choices under the name
 	public virtual void SaveCharacter(string name) {
 		typingName = false;
-		if (name == null || name.Trim() == string.Empty) {
+		//the name box's placeholder counts as no name
+		if (name == null || name.Trim() == string.Empty || name == "Name") {
 			StartCoroutine(gui.Error());
 			return;
 		}

@@ -683,9 +683,9 @@ public partial class GUI_Menu : MonoBehaviour {
 				Debug.Log("double hit?");
 				StartCoroutine(stickInTheWay());
 				
-				if(isPlayer == 1 && playerNum > 1) {
+				if(isPlayer == 1 && PlayerPrefs.GetInt("NumberOfPlayers") > 1) {
 					// The true argument marks that more players follow. After the last player,
-					// SaveKayak is called with false only when player 1 is the sole player.
+					// SaveKayak is called with false.
 					kayakBuilder.SaveKayak(isPlayer, true);
 					characterBuilder.SaveCharSelection(1);
 					isPlayer = 2; // towards Player2
@@ -697,7 +697,7 @@ public partial class GUI_Menu : MonoBehaviour {
 					playerNumberTxt.text = "Player 2";
 					StartCoroutine(ShowCustomizationMenu());
 					
-				} else if(isPlayer == 2 && playerNum > 2) {
+				} else if(isPlayer == 2 && PlayerPrefs.GetInt("NumberOfPlayers") > 2) {
 					kayakBuilder.SaveKayak(isPlayer, true);
 					characterBuilder.SaveCharSelection(2);
 					isPlayer = 3; // towards Player3
@@ -707,7 +707,7 @@ public partial class GUI_Menu : MonoBehaviour {
 					playerNumberTxt.text = "Player 3";
 					StartCoroutine(ShowCustomizationMenu());
 					
-				} else if(isPlayer == 3 && playerNum > 3) {
+				} else if(isPlayer == 3 && PlayerPrefs.GetInt("NumberOfPlayers") > 3) {
 					kayakBuilder.SaveKayak(isPlayer, true);
 					characterBuilder.SaveCharSelection(3);
 					isPlayer = 4; // towards Player4
@@ -717,9 +717,7 @@ public partial class GUI_Menu : MonoBehaviour {
 					playerNumberTxt.text = "Player 4";
 					StartCoroutine(ShowCustomizationMenu());
 				} else {
-					if(isPlayer == 1) {
-						kayakBuilder.SaveKayak(isPlayer, false);
-					}
+					kayakBuilder.SaveKayak(isPlayer, false);
 					characterBuilder.SaveCharSelection(isPlayer);
 					startingLocation = false;
 					customizeLocation = false;

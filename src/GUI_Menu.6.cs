@@ -432,18 +432,33 @@ public partial class GUI_Menu : MonoBehaviour
 	}
 	
 	public virtual void onTouchAcheivementsBtn(){
+		// Each river's goals are its achievements, listed by the river select; the saved values
+		// are Campaign's.
+		startingLocation = false;
+		riverLocation = true;
+		PlayerPrefs.SetInt ("NumberOfPlayers", 1);
+		PlayerPrefs.SetInt ("PracticeMode", 0);
+		PlayerPrefs.SetInt ("MultiMode", 0);
+		StartCoroutine(ClearMainMenu());
+		StartCoroutine(ShowRiverSelectMenu());
 	}
 
 	public virtual void onTouchContinueBtn() {
 		Debug.Log ("got to save area for character");
-		// Character map and selection are saved before leaving customization so the river scene
-		// can read them.
+		// Character map, selection and kayak are saved before leaving customization so the river
+		// scene can read them.
 		characterBuilder.SaveCharMap (isPlayer);
+		kayakBuilder.SaveKayak (isPlayer, false);
 		characterBuilder.SaveCharSelection (isPlayer);
 		startingLocation = false;
 		customizeLocation = false;
 		multiPlayerSelect = false;
 		StartCoroutine (HideCustomizationMenu ());
+		// Practice skips the river select for a random river, as the pad's Continue does.
+		if (PlayerPrefs.GetInt ("PracticeMode") == 2) {
+			StartCoroutine (LoadRiverRandom ());
+			return;
+		}
 		riverLocation = true;
 		StartCoroutine (ShowRiverSelectMenu ());
 	}

@@ -112,6 +112,16 @@ public class CustomiseTests
 	}
 
 	[Fact]
+	public void SavingUnderTheNamePlaceholderIsRefused()
+	{
+		Play p = Customise();
+		Assert.Contains("text: Name", p.Do("screen"));
+		Press(p, "U");
+		Assert.Contains("errorDisplay.png", p.Do("screen"));
+		Assert.DoesNotContain("SavedCharacters", p.Do("prefs"));
+	}
+
+	[Fact]
 	public void NamedCharacterSavesLoadsAndDeletes()
 	{
 		Play p = Customise();

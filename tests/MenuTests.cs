@@ -280,6 +280,49 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void TouchAchievementsOpensRiverSelectAndTouchContinueSavesTheKayakOrStartsPractice()
+	{
+		Host h = new Host(Path.Combine(Path.GetTempPath(), "kayak-test-" + Guid.NewGuid().ToString("N")), true);
+		h.Execute("wait 0.5");
+		h.Execute("touch AchievementsBtn.png");
+		h.Execute("wait 2.5");
+		string screen = h.Execute("screen");
+		Assert.Contains("text: Bear Creek", screen);
+		Assert.Contains("StartGameBtn.png", Sprites(screen));
+		Assert.DoesNotContain("CampaignBtnSelected.png", Sprites(screen));
+		Assert.Contains("MultiMode = 0\nNumberOfPlayers = 1\nPracticeMode = 0\n", h.Execute("prefs"));
+		// Return goes on to customisation; two taps on the kayak give the Playboat, Continue saves it
+		foreach (string c in new string[] { "touch ReturnBtn.png", "wait 2.5", "touch KayakBtn.png", "touch KayakBtn.png", "touch ContinueBtn.png", "wait 2.5" })
+			h.Execute(c);
+		Assert.Contains("kayakSetup1 = \"2,0,0,0\"", h.Execute("prefs"));
+		h.Execute("touch StartGameBtn.png");
+		h.Execute("wait 4");
+		Assert.Equal(1, GameObject.Find("Kayak_Playboat(Clone)").transform.root.GetComponent<KayakerController>().isPlayer);
+		// a practice start: touch Continue loads the random practice river
+		Play p = new Play("pads 1", "wait 1", claim, "wait 1.5", "press 1 DOWN", "wait 0.3", "press 1 DOWN", "wait 0.3",
+			"press 1 O", "wait 2.5", "touch ContinueBtn.png", "wait 3");
+		Assert.Equal("scene RiverPractice", p.Do("scene").Trim());
+	}
+
+	[Fact]
+	public void MultiplayerCustomisesEachChosenPlayerThenRiverSelect()
+	{
+		// 3 pads, 2 players: pad 1 takes slot 1, pad 2 slot 2, co-op
+		Play p = new Play("pads 3", "wait 1", claim, "wait 1.5", "press 1 DOWN", "wait 0.3", "press 1 O", "wait 2",
+			"press 1 O", "wait 0.3", "press 1 O", "wait 0.3", "press 2 U", "wait 1", "press 1 O", "wait 2.5", "press 1 R1", "wait 2.5");
+		Assert.Contains("text: Player 2", p.Do("screen"));
+		// player 2 picks the Playboat; its Continue is the last: river select
+		p.Do("press 2 UP", "wait 0.3", "press 2 UP", "wait 0.3", "press 2 UP", "wait 0.3", "press 2 UP", "wait 0.3",
+			"press 2 LEFT", "wait 0.3", "press 2 R1", "wait 2.5");
+		string screen = p.Do("screen");
+		Assert.Contains("text: Bear Creek", screen);
+		Assert.DoesNotContain("Player 3", screen);
+		Assert.Contains("kayakSetup2 = \"2,0,0,0\"", p.Do("prefs"));
+		p.Do("press 2 O", "wait 4");
+		Assert.Equal(2, GameObject.Find("Kayak_Playboat(Clone)").transform.root.GetComponent<KayakerController>().isPlayer);
+	}
+
+	[Fact]
 	public void SoundToggleInSettingsIsSavedAndApplied()
 	{
 		string data = Path.Combine(Path.GetTempPath(), "kayak-test-" + Guid.NewGuid().ToString("N"));
