@@ -11,9 +11,6 @@ namespace UIToolkitNameSpace
 	// What the positioning calls work on: sprites and text instances.
 	public interface IPositionable
 	{
-		Vector3 localPosition { get; set; }
-		float width { get; }
-		float height { get; }
 		void positionFromCenter(float percentFromTop, float percentFromLeft);
 		void positionFromTopLeft(float percentFromTop, float percentFromLeft);
 		void positionFromTopRight(float percentFromTop, float percentFromRight);

@@ -44,7 +44,6 @@ namespace UnityEngine
 	{
 		static string Text(object message) { return message == null ? "Null" : message.ToString(); }
 		public static void Log(object message) { Console.Error.WriteLine(Text(message)); }
-		public static void LogWarning(object message) { Console.Error.WriteLine("Warning: " + Text(message)); }
 		public static void LogError(object message) { Console.Error.WriteLine("Error: " + Text(message)); }
 		public static void LogException(Exception exception) { Console.Error.WriteLine(exception.ToString()); }
 	}
@@ -138,11 +137,6 @@ namespace UnityEngine
 		{
 			if (Values.Remove(key))
 				Save();
-		}
-		public static void DeleteAll()
-		{
-			Values.Clear();
-			Save();
 		}
 	}
 }

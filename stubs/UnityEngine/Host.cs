@@ -191,16 +191,6 @@ namespace UnityEngine
 				FlushPending();
 		}
 
-		internal static void SetEnabled(Behaviour b, bool value)
-		{
-			if (b.enabledFlag == value)
-				return;
-			b.enabledFlag = value;
-			MonoBehaviour m = b as MonoBehaviour;
-			if (m != null && m.awoken && !m.destroyed && m.go.activeInHierarchy)
-				Message(m, value ? "OnEnable" : "OnDisable");
-		}
-
 		// ---- calling script methods by name ----
 
 		static MethodInfo[] Methods(Type type, string name)
@@ -779,13 +769,10 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		internal static double timeD, levelStart, realTime;
+		internal static double timeD, levelStart;
 		public static float time { get { return (float)timeD; } }
 		public static float timeSinceLevelLoad { get { return (float)(timeD - levelStart); } }
-		public static float realtimeSinceStartup { get { return (float)realTime; } }
-		public static float fixedTime { get { return (float)timeD; } }
 		public static float deltaTime { get; internal set; }
-		public static float smoothDeltaTime { get { return deltaTime; } }
 		public static float fixedDeltaTime { get; set; }
 		public static float timeScale { get; set; }
 		public static int frameCount { get; internal set; }
@@ -794,7 +781,7 @@ namespace UnityEngine
 		static Time() { Reset(); }
 		internal static void Reset()
 		{
-			timeD = levelStart = realTime = 0;
+			timeD = levelStart = 0;
 			deltaTime = 0;
 			fixedDeltaTime = 0.02f;
 			timeScale = 1;
@@ -805,7 +792,6 @@ namespace UnityEngine
 		{
 			deltaTime = (float)dt;
 			timeD += dt;
-			realTime += 0.02;
 		}
 		internal static void LevelLoaded() { levelStart = timeD; }
 	}

@@ -7,7 +7,7 @@ namespace UnityEngine
 {
 	public static class Input
 	{
-		static HashSet<KeyCode> hostKeys = new HashSet<KeyCode>(), keys = new HashSet<KeyCode>(), lastKeys = new HashSet<KeyCode>();
+		static HashSet<KeyCode> hostKeys = new HashSet<KeyCode>(), keys = new HashSet<KeyCode>();
 		static Dictionary<string, float> axes = new Dictionary<string, float>();
 		internal static string[] joystickNames = new string[0];
 		internal static string nextInputString = "";
@@ -17,7 +17,6 @@ namespace UnityEngine
 		{
 			hostKeys.Clear();
 			keys.Clear();
-			lastKeys.Clear();
 			axes.Clear();
 			joystickNames = new string[0];
 			nextInputString = typed = "";
@@ -37,7 +36,6 @@ namespace UnityEngine
 		// Start of a frame: the keys held now, the typed text for this frame only.
 		internal static void BeginFrame()
 		{
-			lastKeys = keys;
 			keys = new HashSet<KeyCode>(hostKeys);
 			typed = nextInputString;
 			nextInputString = "";
@@ -56,8 +54,6 @@ namespace UnityEngine
 			return false;
 		}
 		public static bool GetKey(KeyCode key) { return Held(keys, key); }
-		public static bool GetKeyDown(KeyCode key) { return Held(keys, key) && !Held(lastKeys, key); }
-		public static bool GetKeyUp(KeyCode key) { return !Held(keys, key) && Held(lastKeys, key); }
 
 		// The Input Manager's axes: "Joy{n} Axis {k}", n 1-8, k 1-10.
 		static void CheckAxis(string name)

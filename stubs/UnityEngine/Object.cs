@@ -35,11 +35,9 @@ namespace UnityEngine
 			return o;
 		}
 
-		public static Object Instantiate(Object original) { return Engine.Instantiate(original, null, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Instantiate(original, position, rotation); }
 		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Instantiate(original, null, null); }
 		public static void Destroy(Object obj) { Engine.Destroy(obj, 0); }
-		public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
 		public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
 		public static void DontDestroyOnLoad(Object target) { Engine.KeepOnLoad(target); }
 		public static Object FindObjectOfType(Type type) { Object[] all = FindObjectsOfType(type); return all.Length > 0 ? all[0] : null; }
@@ -62,11 +60,6 @@ namespace UnityEngine
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
-		public GameObject(string name, params Type[] components) : this(name, true)
-		{
-			foreach (Type t in components)
-				AddComponent(t);
-		}
 		internal GameObject(string name, bool withTransform)
 		{
 			this.name = name;
@@ -84,15 +77,12 @@ namespace UnityEngine
 		}
 
 		public string tag { get { return tagName; } set { tagName = value; } }
-		public bool CompareTag(string t) { return tagName == t; }
 		public Transform transform { get { return tr; } }
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return activeSelfFlag; } }
 		public bool activeInHierarchy
 		{
 			get { return !destroyed && activeSelfFlag && (tr.parent == null || tr.parent.gameObject.activeInHierarchy); }
 		}
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 		public void SetActive(bool value) { Engine.SetActive(this, value); }
 
 		public Component AddComponent(Type type) { return Engine.AddComponent(this, type); }
@@ -106,47 +96,7 @@ namespace UnityEngine
 			return null;
 		}
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in components)
-				if (c.GetType().Name == type)
-					return c;
-			return null;
-		}
-		public Component[] GetComponents(Type type) { return components.FindAll(c => type.IsInstanceOfType(c)).ToArray(); }
-		public T[] GetComponents<T>() where T : Component { return Array.ConvertAll(GetComponents(typeof(T)), c => (T)c); }
-		public Component GetComponentInChildren(Type type)
-		{
-			if (!activeInHierarchy)
-				return null;
-			Component c = GetComponent(type);
-			if (c != null)
-				return c;
-			foreach (Transform child in tr.children)
-			{
-				c = child.gameObject.GetComponentInChildren(type);
-				if (c != null)
-					return c;
-			}
-			return null;
-		}
-		public T GetComponentInChildren<T>() where T : Component { return (T)GetComponentInChildren(typeof(T)); }
-		// this object's and its active children's, depth first
-		public T[] GetComponentsInChildren<T>() where T : Component
-		{
-			List<T> list = new List<T>();
-			if (activeInHierarchy)
-			{
-				list.AddRange(GetComponents<T>());
-				foreach (Transform child in tr.children)
-					list.AddRange(child.gameObject.GetComponentsInChildren<T>());
-			}
-			return list.ToArray();
-		}
 
-		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
 			if (!Engine.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
@@ -164,9 +114,6 @@ namespace UnityEngine
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
-		public Light light { get { return GetComponent<Light>(); } }
-		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 	}
 
 	public class Component : Object
@@ -178,36 +125,20 @@ namespace UnityEngine
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return go != null ? go.transform : null; } }
 		public string tag { get { return go.tag; } set { go.tag = value; } }
-		public bool CompareTag(string t) { return go.CompareTag(t); }
 
 		public Component GetComponent(Type type) { return go.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
-		public Component GetComponent(string type) { return go.GetComponent(type); }
-		public Component[] GetComponents(Type type) { return go.GetComponents(type); }
-		public T[] GetComponents<T>() where T : Component { return go.GetComponents<T>(); }
-		public Component GetComponentInChildren(Type type) { return go.GetComponentInChildren(type); }
-		public T GetComponentInChildren<T>() where T : Component { return go.GetComponentInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>() where T : Component { return go.GetComponentsInChildren<T>(); }
-
-		public void SendMessage(string methodName) { go.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { go.SendMessage(methodName, value, options); }
-		public void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName, options); }
 
 		public Rigidbody rigidbody { get { return go.rigidbody; } }
 		public Renderer renderer { get { return go.renderer; } }
 		public AudioSource audio { get { return go.audio; } }
 		public Camera camera { get { return go.camera; } }
 		public Animation animation { get { return go.animation; } }
-		public Collider collider { get { return go.collider; } }
-		public Light light { get { return go.light; } }
-		public ParticleSystem particleSystem { get { return go.particleSystem; } }
 	}
 
 	public class Behaviour : Component
 	{
 		internal bool enabledFlag = true;
-		public bool enabled { get { return enabledFlag; } set { Engine.SetEnabled(this, value); } }
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -216,9 +147,6 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
-		public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutines(this, c => c.routine == routine); }
-		public void StopCoroutine(Coroutine routine) { Engine.StopCoroutines(this, c => c == routine); }
-		public void StopAllCoroutines() { Engine.StopCoroutines(this, c => true); }
 		public static void print(object message) { Debug.Log(message); }
 	}
 

@@ -26,7 +26,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
 			switch (mode)
@@ -37,10 +36,8 @@ namespace UnityEngine
 				case ForceMode.VelocityChange: dv += force; break;
 			}
 		}
-		public void AddRelativeForce(Vector3 force) { AddRelativeForce(force, ForceMode.Force); }
 		public void AddRelativeForce(Vector3 force, ForceMode mode) { AddForce(transform.TransformDirection(force), mode); }
 
-		public void AddTorque(Vector3 torque) { AddTorque(torque, ForceMode.Force); }
 		public void AddTorque(Vector3 torque, ForceMode mode)
 		{
 			// world torque through the body's inertia (kept in its own axes)
@@ -57,7 +54,6 @@ namespace UnityEngine
 				dw += change;
 		}
 		static float Div(float a, float b) { return b > 1e-9f ? a / b : a; }
-		public void AddRelativeTorque(Vector3 torque) { AddRelativeTorque(torque, ForceMode.Force); }
 		public void AddRelativeTorque(Vector3 torque, ForceMode mode) { AddTorque(transform.TransformDirection(torque), mode); }
 		// One fixed step: forces into velocities, drag, then move and turn the body.
 		internal void Integrate(float dt)
@@ -83,7 +79,7 @@ namespace UnityEngine
 
 	public class Collider : Component
 	{
-		public bool enabled = true, isTrigger;
+		public bool isTrigger;
 	}
 
 	public class BoxCollider : Collider
@@ -98,6 +94,5 @@ namespace UnityEngine
 		public Collider collider { get; private set; }
 		public Collision(Collider other) { collider = other; }
 		public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } }
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
 }

@@ -18,7 +18,6 @@ namespace UnityEngine
 		public Material[] sharedMaterials { get { return (Material[])mats.Clone(); } set { mats = value == null ? new Material[0] : (Material[])value.Clone(); instanced = false; } }
 		// The first use gives this renderer its own copies of its materials, as the engine does.
 		public Material material { get { Instance(); return sharedMaterial; } set { sharedMaterial = value; instanced = true; } }
-		public Material[] materials { get { Instance(); return sharedMaterials; } set { sharedMaterials = value; instanced = true; } }
 		void Instance()
 		{
 			if (instanced)
@@ -44,7 +43,6 @@ namespace UnityEngine
 		public Shader shader;
 		Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
 		Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>(), scales = new Dictionary<string, Vector2>();
-		Dictionary<string, Color> colors = new Dictionary<string, Color>();
 
 		public Material(Shader shader) { this.shader = shader; name = shader != null ? shader.name : ""; }
 		public Material(Material source)
@@ -54,14 +52,11 @@ namespace UnityEngine
 			textures = new Dictionary<string, Texture>(source.textures);
 			offsets = new Dictionary<string, Vector2>(source.offsets);
 			scales = new Dictionary<string, Vector2>(source.scales);
-			colors = new Dictionary<string, Color>(source.colors);
 		}
 		internal override Object CloneAsset() { return new Material(this) { name = name + "(Clone)" }; }
 
 		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 		public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
-		public Vector2 mainTextureScale { get { return GetTextureScale("_MainTex"); } set { SetTextureScale("_MainTex", value); } }
-		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 
 		public void SetTexture(string propertyName, Texture texture) { textures[propertyName] = texture; }
 		public Texture GetTexture(string propertyName) { Texture t; return textures.TryGetValue(propertyName, out t) ? t : null; }
@@ -69,8 +64,6 @@ namespace UnityEngine
 		public Vector2 GetTextureOffset(string propertyName) { Vector2 v; return offsets.TryGetValue(propertyName, out v) ? v : Vector2.zero; }
 		public void SetTextureScale(string propertyName, Vector2 scale) { scales[propertyName] = scale; }
 		public Vector2 GetTextureScale(string propertyName) { Vector2 v; return scales.TryGetValue(propertyName, out v) ? v : Vector2.one; }
-		public void SetColor(string propertyName, Color color) { colors[propertyName] = color; }
-		public Color GetColor(string propertyName) { Color c; return colors.TryGetValue(propertyName, out c) ? c : Color.white; }
 	}
 
 	public enum TextureFormat { RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
@@ -105,13 +98,6 @@ namespace UnityEngine
 		public override int width { get { return w; } }
 		public override int height { get { return h; } }
 
-		public Color GetPixel(int x, int y)
-		{
-			// repeat wrap outside the texture
-			x = ((x % w) + w) % w;
-			y = ((y % h) + h) % h;
-			return pixels[y * w + x];
-		}
 		public void SetPixel(int x, int y, Color color)
 		{
 			if (x >= 0 && x < w && y >= 0 && y < h)
@@ -183,7 +169,6 @@ namespace UnityEngine
 		public string url { get; private set; }
 		public byte[] bytes { get; private set; }
 		public string error { get; private set; }
-		public bool isDone { get { return true; } }
 
 		public WWW(string url)
 		{
@@ -218,7 +203,6 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60;
 		float[] cullDistances = new float[32];
 
 		// Copies in and out, as the engine does; all 32 layers.
@@ -232,24 +216,11 @@ namespace UnityEngine
 				cullDistances = (float[])value.Clone();
 			}
 		}
-
-		// The first enabled camera tagged "MainCamera".
-		public static Camera main
-		{
-			get
-			{
-				foreach (Object o in Object.FindObjectsOfType(typeof(Camera)))
-					if (((Camera)o).enabled && ((Camera)o).CompareTag("MainCamera"))
-						return (Camera)o;
-				return null;
-			}
-		}
 	}
 
 	public class Light : Behaviour
 	{
 		public Color color = Color.white;
-		public float intensity = 1;
 	}
 
 	public static class RenderSettings
