@@ -24,12 +24,9 @@ public class KayakScript : MonoBehaviour {
 	public Texture2D[] designTextures = new Texture2D[0];
 	public Texture2D[] decalTextures = new Texture2D[0];
 
-	//the renderer that wears the skin; the kayak's own renderer when not set
-	public Renderer kayakRenderer;
-
 	//color goes in _MainTex, design in _DesignTex, decal in _DecalTex; an index past its list is skipped
 	public virtual void SetSkin(int color, int design, int decal) {
-		Renderer r = kayakRenderer != null ? kayakRenderer : renderer;
+		Renderer r = renderer;
 		if (r == null) return;
 		if (color >= 0 && color < colorTextures.Length) r.material.SetTexture("_MainTex", colorTextures[color]);
 		if (design >= 0 && design < designTextures.Length) r.material.SetTexture("_DesignTex", designTextures[design]);
