@@ -204,27 +204,32 @@ public class KayakTests
 		Assert.DoesNotContain("ControllerInactive.png", Sprites(p));
 	}
 
+	// a seed whose first 16 draws are all above one half: the run's 50% chance of rain comes true
+	const int rainSeed = 177790;
+
 	[Fact]
 	public void NightSavedGivesTheNightRiverRetryInDayGivesDayRainAtMostOnce()
 	{
 		// the menu's start-up stores day; night is saved on the river select
+		Random.seed = rainSeed;
 		Play p = River(2);
 		DayNightCycle c = Object.FindObjectOfType<DayNightCycle>();
 		Assert.True(c.moon.activeSelf);
 		Assert.False(c.sun.activeSelf);
 		Assert.Same(c.nightSky, RenderSettings.skybox);
 		Assert.Equal(c.nightAmbient, RenderSettings.ambientLight);
-		GameObject[] rain = GameObject.FindGameObjectsWithTag("Rain");
-		Assert.True(rain.Length <= 1);
-		if (rain.Length == 1) Assert.Same(GameObject.FindWithTag("MainCamera").transform, rain[0].transform.parent);
-		// Retry from the pause menu starts the river again, now in daylight
+		GameObject rain = Assert.Single(GameObject.FindGameObjectsWithTag("Rain"));
+		Assert.Same(GameObject.FindWithTag("MainCamera").transform, rain.transform.parent);
+		// Retry from the pause menu starts the river again, now in daylight; it rains again, once
 		PlayerPrefs.SetInt("dayMode", 1);
+		Random.seed = rainSeed;
 		p.Do("press 1 Y", "wait 0.6", "press 1 DOWN", "wait 0.6", "press 1 O", "wait 2");
 		c = Object.FindObjectOfType<DayNightCycle>();
 		Assert.True(c.sun.activeSelf);
 		Assert.False(c.moon.activeSelf);
 		Assert.Same(c.daySky, RenderSettings.skybox);
 		Assert.Equal(c.dayAmbient, RenderSettings.ambientLight);
-		Assert.True(GameObject.FindGameObjectsWithTag("Rain").Length <= 1);
+		rain = Assert.Single(GameObject.FindGameObjectsWithTag("Rain"));
+		Assert.Same(GameObject.FindWithTag("MainCamera").transform, rain.transform.parent);
 	}
 }

@@ -76,11 +76,17 @@ public class PartsTests
 	[Fact]
 	public void LayerCullingDistancesCutLayers12To14()
 	{
-		River(0.1f);
-		float[] d = Object.FindObjectOfType<LayerCullingDistances>().camera.layerCullDistances;
+		River(0);
+		// a distance of its own for each layer, set before the camera's Start
+		LayerCullingDistances c = Object.FindObjectOfType<LayerCullingDistances>();
+		c.distanceToCull = 40;
+		c.distanceToCullLONG = 60;
+		c.distanceToCullRiver = 100;
+		EngineHost.Step();
+		float[] d = c.camera.layerCullDistances;
 		Assert.Equal(32, d.Length);
 		for (int i = 0; i < 32; i++)
-			Assert.Equal(i == 12 || i == 13 ? 50 : i == 14 ? 100 : 0, d[i]);
+			Assert.Equal(i == 12 ? 40 : i == 13 ? 60 : i == 14 ? 100 : 0, d[i]);
 	}
 
 	[Fact]

@@ -169,6 +169,8 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random rng = new System.Random();
+		// Setting the seed starts its sequence again, as the engine does.
+		public static int seed { set { rng = new System.Random(value); } }
 		// max excluded (max itself when min >= max), as the engine does for ints.
 		public static int Range(int min, int max) { return min < max ? rng.Next(min, max) : min; }
 		public static float value { get { return (float)rng.NextDouble(); } }
