@@ -30,7 +30,10 @@ public class CustomiseTests
 		Press(p, "UP", "UP", "UP", "UP");
 		Assert.Contains("text: River Runner", p.Do("screen"));
 		float speed = Gui().SpeedBar.value, acceleration = Gui().AccelerationBar.value;
-		Press(p, "RIGHT");
+		// LEFT from the first kayak wraps to the last, RIGHT from the last back to the first
+		Press(p, "LEFT");
+		Assert.Contains("text: Playboat", p.Do("screen"));
+		Press(p, "RIGHT", "RIGHT");
 		Assert.Contains("text: Creeker", p.Do("screen"));
 		Assert.DoesNotContain("River Runner", p.Do("screen"));
 		Assert.NotEqual(speed, Gui().SpeedBar.value);
@@ -52,21 +55,18 @@ public class CustomiseTests
 	}
 
 	[Fact]
-	public void KayakRowWrapsBothWays()
-	{
-		Play p = Customise();
-		Press(p, "UP", "UP", "UP", "UP", "LEFT");
-		Assert.Contains("text: Playboat", p.Do("screen"));
-		Press(p, "RIGHT");
-		Assert.Contains("text: River Runner", p.Do("screen"));
-	}
-
-	[Fact]
 	public void CharacterRowsChangePaddlerAndContinueSavesItForTheRiver()
 	{
+		// Helmet_Classic has 3 colours, Helmet_Full 2; Hair_Short and Hair_Long 3 each
 		Play p = Customise();
 		Press(p, "DOWN", "LEFT");
 		Assert.StartsWith("Helmet_Full", Chars().visibleHelmet.name);
+		// from the last colour of the last helmet on to the first, through its 3 colours, then the next
+		for (int i = 0; i < 4; i++)
+		{
+			Press(p, "RIGHT");
+			Assert.StartsWith(i < 3 ? "Helmet_Classic" : "Helmet_Full", Chars().visibleHelmet.name);
+		}
 		Color[] before = Map();
 		Press(p, "DOWN", "RIGHT");
 		Assert.NotEqual(before, Map());
@@ -81,7 +81,7 @@ public class CustomiseTests
 		}
 		Color[] shown = Map();
 		Press(p, "R1");
-		Assert.Contains("playerSetup1 = \"1,1,1,2\"", p.Do("prefs"));
+		Assert.Contains("playerSetup1 = \"1,0,1,2\"", p.Do("prefs"));
 		Texture2D saved = new Texture2D(1, 1);
 		Assert.True(saved.LoadImage(File.ReadAllBytes(Path.Combine(p.data, "CharacterMaps", "Char01.png"))));
 		Color[] read = saved.GetPixels();
@@ -92,23 +92,6 @@ public class CustomiseTests
 		p.Do("wait 2.5", "press 1 DOWN", "wait 1.5", "press 1 O", "wait 5");
 		foreach (string worn in new string[] { "Helmet_Full(Clone)", "Hair_Long(Clone)" })
 			Assert.NotNull(GameObject.Find(worn).transform.root.GetComponent<KayakerController>());
-	}
-
-	[Fact]
-	public void HelmetAndHairStepThroughColoursThenItemsWrappingBothWays()
-	{
-		// Helmet_Classic has 3 colours, Helmet_Full 2; Hair_Short and Hair_Long 3 each
-		Play p = Customise();
-		Press(p, "DOWN", "LEFT");
-		Assert.StartsWith("Helmet_Full", Chars().visibleHelmet.name);
-		// from the last colour of the last helmet on to the first, through its 3 colours, then the next
-		for (int i = 0; i < 4; i++)
-		{
-			Press(p, "RIGHT");
-			Assert.StartsWith(i < 3 ? "Helmet_Classic" : "Helmet_Full", Chars().visibleHelmet.name);
-		}
-		Press(p, "DOWN", "DOWN", "LEFT", "R1");
-		Assert.Contains("playerSetup1 = \"1,0,1,2\"", p.Do("prefs"));
 	}
 
 	[Fact]

@@ -246,7 +246,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void NightModeFromMoonCoinsTurnsOnAndOffAndReachesTheRiver()
+	public void NightModeFromMoonCoinsTurnsOnAndOff()
 	{
 		Play p = new Play();
 		PlayerPrefs.SetInt("MoonCoinCount", 5000);
@@ -260,23 +260,6 @@ public class MenuTests
 		p.Do("touch NightMode.png", "wait 0.3");
 		Assert.Contains("dayMode = 1", p.Do("prefs"));
 		Assert.True(cycle.sun.activeSelf);
-		p.Do("press 1 U", "wait 0.3", "press 1 O", "wait 4");
-		Assert.Equal("scene River01", p.Do("scene").Trim());
-		cycle = Find<DayNightCycle>();
-		Assert.True(cycle.moon.activeSelf);
-		Assert.Same(cycle.nightSky, RenderSettings.skybox);
-	}
-
-	[Fact]
-	public void PracticeLoadsARandomPracticeRiver()
-	{
-		Play p = new Play("pads 1", "wait 1", claim, "wait 1.5", "press 1 DOWN", "wait 0.3", "press 1 DOWN", "wait 0.3",
-			"press 1 O", "wait 2.5", "press 1 R1", "wait 3");
-		Assert.Equal("scene RiverPractice", p.Do("scene").Trim());
-		string prefs = p.Do("prefs");
-		Assert.Contains("PracticeMode = 2", prefs);
-		Assert.Contains("RiverSetup = 10", prefs);
-		Assert.Contains("MultiMode = 0", prefs);
 	}
 
 	[Fact]

@@ -72,6 +72,10 @@ public class RiverTests
 		Play q = new Play("pads 1", "press 1 O", "wait 1.5", "press 1 DOWN", "wait 0.3", "press 1 DOWN", "wait 0.3",
 			"press 1 O", "wait 2.5", "press 1 R1", "wait 0.5");
 		Assert.Equal("scene RiverPractice\n", q.Do("scene"));
+		string prefs = q.Do("prefs");
+		Assert.Contains("PracticeMode = 2", prefs);
+		Assert.Contains("RiverSetup = 10", prefs);
+		Assert.Contains("MultiMode = 0", prefs);
 		string s = q.Do("wait 1.5", "screen");
 		Assert.Contains("text: Have fun running the rapids.", s);
 		Assert.DoesNotContain("ACHEIVEMENTS", s);
