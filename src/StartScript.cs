@@ -335,7 +335,7 @@ public virtual void GameSetup() {
 		gCoins = PlayerPrefs.GetInt("GoldCoinCount");
 		mCoins = PlayerPrefs.GetInt("MoonCoinCount");
 		// the moon meter from the saved total, full above 5000 as CoinGrab leaves it
-		mCoinsPer = Mathf.Min(mCoins/5000, 1);
+		mCoinsPer = mCoins > 5000 ? 1 : mCoins/5000;
 	}
 
 /// <summary>
