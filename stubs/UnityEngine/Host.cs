@@ -44,7 +44,6 @@ namespace UnityEngine
 		static List<MonoBehaviour> pendingWake = new List<MonoBehaviour>();
 		static List<Coroutine> coroutines = new List<Coroutine>();
 		static List<Object> pendingDestroy = new List<Object>();
-		static List<KeyValuePair<Object, double>> delayedDestroy = new List<KeyValuePair<Object, double>>();
 		static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		static string pendingLoad;
 		static List<AsyncOperation> pendingOps = new List<AsyncOperation>();
@@ -67,7 +66,6 @@ namespace UnityEngine
 			pendingWake.Clear();
 			coroutines.Clear();
 			pendingDestroy.Clear();
-			delayedDestroy.Clear();
 			scenes.Clear();
 			pendingLoad = null;
 			pendingOps.Clear();
@@ -129,7 +127,7 @@ namespace UnityEngine
 				if (!m.destroyed && m.go.activeInHierarchy)
 					Message(m, "Main");
 			foreach (MonoBehaviour m in list)
-				if (!m.destroyed && m.enabledFlag && m.go.activeInHierarchy)
+				if (!m.destroyed && m.go.activeInHierarchy)
 					Message(m, "OnEnable");
 		}
 
@@ -176,7 +174,7 @@ namespace UnityEngine
 				foreach (Component c in g.components.ToArray())
 				{
 					MonoBehaviour m = c as MonoBehaviour;
-					if (m == null || !m.awoken || !m.enabledFlag)
+					if (m == null || !m.awoken)
 						continue;
 					if (value)
 						Message(m, "OnEnable");
@@ -327,7 +325,7 @@ namespace UnityEngine
 			{
 				again = false;
 				foreach (MonoBehaviour m in behaviours.ToArray())
-					if (m.awoken && !m.started && !m.destroyed && m.enabledFlag && Live(m.go) && m.go.activeInHierarchy)
+					if (m.awoken && !m.started && !m.destroyed && Live(m.go) && m.go.activeInHierarchy)
 					{
 						m.started = true;
 						again = true;
@@ -339,7 +337,7 @@ namespace UnityEngine
 		static void CallAll(string name)
 		{
 			foreach (MonoBehaviour m in behaviours.ToArray())
-				if (m.started && !m.destroyed && m.enabledFlag && Live(m.go) && m.go.activeInHierarchy && Has(m, name))
+				if (m.started && !m.destroyed && Live(m.go) && m.go.activeInHierarchy && Has(m, name))
 					Call(m, name, null);
 		}
 
@@ -354,12 +352,6 @@ namespace UnityEngine
 
 		static void EndOfFrame()
 		{
-			for (int i = delayedDestroy.Count - 1; i >= 0; i--)
-				if (delayedDestroy[i].Value <= Time.timeD + 1e-6)
-				{
-					pendingDestroy.Add(delayedDestroy[i].Key);
-					delayedDestroy.RemoveAt(i);
-				}
 			while (pendingDestroy.Count > 0)
 			{
 				Object o = pendingDestroy[0];
@@ -484,7 +476,7 @@ namespace UnityEngine
 
 		// ---- destroying ----
 
-		internal static void Destroy(Object obj, float t)
+		internal static void Destroy(Object obj)
 		{
 			if (ReferenceEquals(obj, null) || obj.destroyed)
 				return;
@@ -493,9 +485,7 @@ namespace UnityEngine
 				Debug.LogError("Destroying the transform component is not permitted. Destroy the GameObject instead.");
 				return;
 			}
-			if (t > 0)
-				delayedDestroy.Add(new KeyValuePair<Object, double>(obj, Time.timeD + t));
-			else if (inStep)
+			if (inStep)
 			{
 				if (!pendingDestroy.Contains(obj))
 					pendingDestroy.Add(obj);
@@ -518,7 +508,7 @@ namespace UnityEngine
 				foreach (GameObject g in tree)
 					if (g.activeInHierarchy)
 						foreach (Component c in g.components.ToArray())
-							if (c is MonoBehaviour && ((MonoBehaviour)c).awoken && ((MonoBehaviour)c).enabledFlag && !quiet)
+							if (c is MonoBehaviour && ((MonoBehaviour)c).awoken && !quiet)
 								Message((MonoBehaviour)c, "OnDisable");
 				foreach (GameObject g in tree)
 					foreach (Component c in g.components.ToArray())
@@ -539,7 +529,7 @@ namespace UnityEngine
 				MonoBehaviour m = comp as MonoBehaviour;
 				if (m != null && m.awoken && !quiet)
 				{
-					if (m.enabledFlag && m.go.activeInHierarchy)
+					if (m.go.activeInHierarchy)
 						Message(m, "OnDisable");
 					Message(m, "OnDestroy");
 				}
@@ -673,8 +663,6 @@ namespace UnityEngine
 		// with references into the original hierarchy pointed at the clones.
 		static void CopyFields(Component src, Component dst, Dictionary<object, object> map)
 		{
-			if (src is Behaviour)
-				((Behaviour)dst).enabledFlag = ((Behaviour)src).enabledFlag;
 			for (Type t = src.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
 			{
 				bool engine = t.Assembly == typeof(Object).Assembly && t.Namespace == "UnityEngine";
@@ -744,7 +732,6 @@ namespace UnityEngine
 				if (Live(go) && go.tr.parent == null && !go.kept)
 					DestroyNow(go);
 			pendingDestroy.RemoveAll(o => o.destroyed);
-			delayedDestroy.RemoveAll(p => p.Key.destroyed);
 			Application.loadedLevelName = name;
 			Time.LevelLoaded();
 			buildDepth++;

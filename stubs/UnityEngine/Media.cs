@@ -1,6 +1,7 @@
 // Stand-in for the game engine's audio and animation (UnityEngine): AudioSource, AudioClip,
-// AudioListener, Animation, AnimationClip, Animator. Nothing is heard or moved: an AudioSource keeps
-// what is playing, for the clip's length of simulated time.
+// AudioListener, Animation, AnimationClip, Animator. Nothing is heard or moved: each keeps what is set,
+// an AudioSource what is playing, for the clip's length of simulated time.
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -62,6 +63,7 @@ namespace UnityEngine
 	public class Animator : Behaviour
 	{
 		public float speed = 1;
-		public void SetFloat(string name, float value) { }
+		Dictionary<string, float> parameters = new Dictionary<string, float>();
+		public void SetFloat(string name, float value) { parameters[name] = value; }
 	}
 }

@@ -37,7 +37,7 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Instantiate(original, position, rotation); }
 		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Instantiate(original, null, null); }
-		public static void Destroy(Object obj) { Engine.Destroy(obj, 0); }
+		public static void Destroy(Object obj) { Engine.Destroy(obj); }
 		public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
 		public static void DontDestroyOnLoad(Object target) { Engine.KeepOnLoad(target); }
 		public static Object FindObjectOfType(Type type) { Object[] all = FindObjectsOfType(type); return all.Length > 0 ? all[0] : null; }
@@ -138,7 +138,6 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		internal bool enabledFlag = true;
 	}
 
 	public class MonoBehaviour : Behaviour
