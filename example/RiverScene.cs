@@ -72,10 +72,10 @@ public static class RiverScene
 		start.charMat03 = Scenes.charMat03;
 		start.charMat04 = Scenes.charMat04;
 
-		// the water, its current, the banks and the rocks
+		// the water (its plane reaches well under the banks), its current, the banks and the rocks
 		GameObject water = Scenes.Obj("Water", null, 0, -0.5f, 80);
 		Scenes.Model(water, Scenes.water);
-		water.AddComponent<BoxCollider>().size = new Vector3(30, 1, 180);
+		water.AddComponent<BoxCollider>().size = new Vector3(200, 1, 300);
 		water.AddComponent<FluidVolume>();
 		for (int i = 0; i < 5; i++)
 		{

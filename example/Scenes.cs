@@ -128,7 +128,8 @@ public static class Scenes
 		k.MaxSpeed = speed;
 		k.Strength = strength;
 		k.TStrength = strength * 0.5f;
-		k.liftForce = 2;
+		// a stroke pushes the kayak down about as much as its weight does in a fiftieth of a second
+		k.liftForce = 0.2f;
 		k.upRiverTracking = tracking;
 		k.dragOffset = 0.2f;
 		k.angDragOffset = 0.5f;
@@ -207,9 +208,14 @@ public static class Scenes
 		body.drag = 1;
 		body.angularDrag = 2;
 		body.useGravity = false;
+		// a kayak turns, rolls and pitches at most about 45 degrees a second
+		body.maxAngularVelocity = 0.8f;
 		BoxCollider box = go.AddComponent<BoxCollider>();
 		box.size = new Vector3(0.8f, 0.5f, 3);
-		go.AddComponent<BuoyancyForce>();
+		// it floats with a sixth of its box (a third of a kayak's hull) under water; the water damps its bobbing
+		BuoyancyForce buoyancy = go.AddComponent<BuoyancyForce>();
+		buoyancy.density = 5;
+		buoyancy.damping = 40;
 		Animator animator = go.AddComponent<Animator>();
 		go.AddComponent<AudioSource>();
 		KayakerController k = go.AddComponent<KayakerController>();

@@ -48,6 +48,41 @@ public class KayakTests
 	}
 
 	[Fact]
+	public void PaddledKayakRidesTheWaterLineAndContinueWithOLeavesItUpright()
+	{
+		Play p = River();
+		StartScript s = Start();
+		KayakerController k = Kayak();
+		// 10 s of strokes: LY LX seconds, backwards steering right, left, right, straight, then the same forwards
+		string[] sticks = { "1 1 1", "1 -1 2", "1 1 1", "1 0 1", "-1 -1 1", "-1 1 2", "-1 -1 1", "-1 0 1" };
+		foreach (string stick in sticks)
+		{
+			string[] v = stick.Split(' ');
+			Vector3 heading = k.transform.forward;
+			p.Do("stick 1 LY " + v[0], "stick 1 LX " + v[1]);
+			for (int i = 0; i < 2 * int.Parse(v[2]); i++)
+			{
+				p.Do("wait 0.5");
+				Assert.InRange(k.transform.position.y, -0.5f, 0.5f);
+			}
+			// turned to the stick's side; straight on, it goes the way it was paddled
+			if (v[1] != "0")
+				Assert.True(Vector3.Cross(heading, k.transform.forward).y * float.Parse(v[1]) > 0.25f, stick + " heading " + k.transform.forward);
+			else
+				Assert.True(Vector3.Dot(k.rigidbody.velocity, k.transform.forward) * float.Parse(v[0]) < -1, stick + " velocity " + k.rigidbody.velocity);
+		}
+		// at full speed, Continue with O also pitches the kayak for a few steps; it levels out
+		p.Do("stick 1 LY 0", "stick 1 LX 0", "press 1 Y", "wait 0.6", "press 1 O", "wait 2");
+		Assert.False(s.gamePaused);
+		Assert.True(Vector3.Angle(k.transform.up, Vector3.up) < 10, "up " + k.transform.up);
+		Assert.InRange(k.transform.position.y, -0.5f, 0.5f);
+		Assert.True(s.healthPower > 0.9f, "health " + s.healthPower);
+		// held, the right stick still rolls it over
+		p.Do("stick 1 RX 1", "wait 4.5");
+		Assert.Contains("WrightYourself.png", Sprites(p));
+	}
+
+	[Fact]
 	public void WithoutInputTheClosestMarkerCarriesTheKayak()
 	{
 		Play p = River();
@@ -105,8 +140,8 @@ public class KayakTests
 		string screen = p.Do("screen");
 		Assert.Contains("BowStallTut.png", screen);
 		Assert.Contains("text: 0/1", screen);
-		// the pitch input tips the nose down; with no righting force the kayak stays on its nose
-		p.Do("stick 1 RY -1", "wait 0.04", "stick 1 RY 0", "wait 4");
+		// the pitch input held tips the nose down; the short, tall collider it sets floats the kayak on its nose
+		p.Do("stick 1 RY -1", "wait 1.5", "stick 1 RY 0", "wait 4");
 		Assert.True(Vector3.Angle(k.transform.forward, Vector3.down) < 45);
 		screen = p.Do("screen");
 		Assert.Contains("text: 1/1", screen);
