@@ -41,8 +41,8 @@ public class BuoyancyForce : MonoBehaviour
 				Vector3 r = transform.TransformPoint(box.center + Vector3.Scale(box.size, new Vector3(i % 2 - 0.5f, i / 2 % 2 - 0.5f, i / 4 - 0.5f)) / 2) - at;
 				float under = volume / 8 * Mathf.Clamp01((c.y + half.y - at.y - r.y) * 2 / h + 0.5f);
 				Vector3 f = Vector3.up * under * (density * 9.81f - damping * (body.velocity + Vector3.Cross(body.angularVelocity, r)).y);
-				body.AddForce(f);
-				body.AddTorque(Vector3.Cross(r, f));
+				body.AddForce(f, ForceMode.Force);
+				body.AddTorque(Vector3.Cross(r, f), ForceMode.Force);
 			}
 		}
 	}
