@@ -21,6 +21,8 @@ public class AnimatedTextureUV : MonoBehaviour
 	public bool textureActivate;
 	//This variable handle the variation for the animation, use together with isContinuous
 	public bool varyAnimation;
+	//when RunDust started the non repeating animation
+	float startTime;
 	
 	/// <summary>
 	/// Integer Random.Range excludes the max, so speed shifts by -5 to 4 fps and the delay is 0, 1
@@ -44,6 +46,7 @@ public class AnimatedTextureUV : MonoBehaviour
 		if(textureActivate == false){
 			
 			textureActivate = true;	
+			startTime = Time.time;
 		}
 		
 	}
@@ -56,7 +59,7 @@ public class AnimatedTextureUV : MonoBehaviour
 		{
 			renderer.enabled = true;
 			// Calculate index
-			var index = (int)(Time.time * framesPerSecond);
+			var index = (int)((Time.time - startTime) * framesPerSecond);
 			// repeat when exhausting all frames
 			index = index % (uvAnimationTileX * uvAnimationTileY);
 			
@@ -75,7 +78,7 @@ public class AnimatedTextureUV : MonoBehaviour
 			renderer.material.SetTextureScale ("_MainTex", size);
 			
 		//this if command will disable our smoke effect object and handle texture for one run only
-		if(uIndex == 7 && isContinuous == false)
+		if(index == uvAnimationTileX * uvAnimationTileY - 1 && isContinuous == false)
 		{
 			textureActivate = false;
 			renderer.enabled = false;

@@ -233,6 +233,7 @@ public class GUI_HUD : MonoBehaviour
 			Flags.positionFromTopRight(0.05f, 0.14f);
 		}
 		Stunts.hidden = true;
+		StuntsP2.hidden = true;
 		LevelStart = textWrapped.addTextInstance(" ", 0f, 0f, textScaleFactor * 0.75f, 2, new Color(1f, 1f, 1f, 0f), UITextAlignMode.Center, UITextVerticalAlignMode.Middle);
 		LevelStart.positionFromCenter(0f, 0f);
 		Timer = text.addTextInstance(" ", 0f, 0f, textScaleFactor, 2, new Color(1f, 1f, 1f, 1f), UITextAlignMode.Left, UITextVerticalAlignMode.Middle);

@@ -269,7 +269,7 @@ public partial class GUI_Menu : MonoBehaviour {
 					StartCoroutine(stickInTheWay());
 				} else if(InputManager.GetButton("DUp", playerName) && !stick || InputManager.GetAxis("Vertical", playerName) < -0.8f && !stick) {
 					WW3DUnlockedSelected.hidden = false;
-					WW3DUnlocked.hidden = false;
+					WW3DUnlocked.hidden = true;
 					PracticeBtnSelected.hidden = true;
 					PracticeBtn.hidden = false;
 					StartCoroutine(stickInTheWay());

@@ -677,13 +677,15 @@ public class KayakerController : MonoBehaviour {
             }
 
             // Both stalls share stuntTimer, which grows by 0.01 per qualifying step. A stall is
-            // reported once it passes 1.2, about 121 steps with the nose held past 45 degrees.
+            // reported once it passes 1.2, about 121 steps with the nose held past 45 degrees,
+            // and the timer starts again.
             if(StuntMode && !(angle >= 45 || Mathf.Abs(rollAngle) >= 10))
             {
                 stuntTimer = stuntTimer + 0.01f;
                 if(!(stuntTimer <= 1.2f)){
                     stuntScript.CompletedStunt("BowStall",isPlayer);
                     deltaRotation = 0;
+                    stuntTimer = 0;
                 }
             }
 
@@ -693,6 +695,7 @@ public class KayakerController : MonoBehaviour {
                 if(!(stuntTimer <= 1.2f)){
                     stuntScript.CompletedStunt("SternStall",isPlayer);
                     deltaRotation = 0;
+                    stuntTimer = 0;
                 }
             }
 

@@ -666,8 +666,7 @@ public class RiverSetupItem : MonoBehaviour
 		
 		/// <summary>
 		/// Steps the selected goal with wrap-around. Right from 5 goes 6, then 0, then 1. Left from
-		/// 0 goes to 5. Left from 1 reaches 0, which is moved to 1, so it stays on goal 1. Unlike a
-		/// tap, this does not start gui.stickInTheWay.
+		/// 1 (or 0) goes to 5. Unlike a tap, this does not start gui.stickInTheWay.
 		/// </summary>
 		public virtual void SkipAcheivement (string direction)
 		{
@@ -678,7 +677,7 @@ public class RiverSetupItem : MonoBehaviour
 						}
 				} else if (direction == "Left") {
 						acheiveNum--;
-						if (acheiveNum < 0) {
+						if (acheiveNum < 1) {
 								acheiveNum = 5;
 						}
 				} else {

@@ -194,13 +194,13 @@ public virtual int IDENTIFIER() {
 /// Picks the node list that builds this course from the river identifier. Identifiers 1 to 6
 /// (the campaign goals) use setup01. Identifier 10 in practice mode returns true at once, so nothing is built. Each node
 /// gets the first builder it carries, checked in order: GateMaster, then StuntMaster, then
-/// TimeMaster.
+/// TimeMaster. Any other identifier builds nothing.
 /// </summary>
 public virtual bool SETUP() {
 		int levelRiverIdentifier = this.IDENTIFIER();
 		acheivementNum = levelRiverIdentifier;
 		Debug.Log(Application.loadedLevelName + "Acheivement0" + acheivementNum);
-		Transform[] setupArray = (Transform[])null;
+		Transform[] setupArray = new Transform[0];
 		StartCoroutine(LoadCharMaps());
 		if (levelRiverIdentifier >= 1 && levelRiverIdentifier <= 6) 
 			setupArray = setup01;
@@ -701,9 +701,10 @@ public virtual bool UnlockHairs() {
 	}
 
 /// <summary>
-/// Each category gives its leader only the margin. For a tie in a category, player 2 is credited
-/// the zero difference. The stunt leader also gets their own bonus. For example, gates 5 to 3 gives
-/// P1 2; stunts 1 to 4 with bonusWinP2 2 gives P2 5, so player 2 wins. Returns 0 for equal totals.
+/// Each category gives its leader only the margin. For a tie in gates, player 2 is credited
+/// the zero difference; a tie in stunts credits no one. The stunt leader also gets their own
+/// bonus. For example, gates 5 to 3 gives P1 2; stunts 1 to 4 with bonusWinP2 2 gives P2 5, so
+/// player 2 wins. Returns 0 for equal totals.
 /// </summary>
 public virtual int PVPTest() {
 		int player1Score;
@@ -717,7 +718,7 @@ public virtual int PVPTest() {
 		}
 		if (stuntsArePresent == true) { if (stuntScore > stuntScoreP2) {
 				player1Score = player1Score + (stuntScore - stuntScoreP2 + bonusWin);
-			} else { player2Score = player2Score + (stuntScoreP2 - stuntScore + bonusWinP2);
+			} else if (stuntScoreP2 > stuntScore) { player2Score = player2Score + (stuntScoreP2 - stuntScore + bonusWinP2);
 			}
 		}
 		int whoWins;

@@ -41,7 +41,7 @@ public class StuntZone : MonoBehaviour
 
 	/// <summary>
 	/// Called by KayakerController with the stunt's name, which is also the name of GUI_HUD's banner.
-	/// A stall is reported on every step while it lasts, so only the first report of each player counts.
+	/// A stall held on is reported again each time its timer fills; only the first report of each player counts.
 	/// </summary>
 	public virtual void CompletedStunt(string stunt, int player)
 	{

@@ -151,6 +151,8 @@ public class KayakTests
 		Assert.Contains("text: 25 PTS", screen);
 		Assert.Contains("BowStallComplete.png", screen);
 		Assert.DoesNotContain("SternStallComplete.png", screen);
+		// the stall timer starts again once the stall is reported
+		Assert.InRange(k.stuntTimer, 0f, 1.2f);
 		// still stalling, out of the zone and in again: counted once
 		p.Do("wait 1", "exit StuntPos1/StuntZone(Clone)", "wait 0.7");
 		Assert.DoesNotContain("BowStallTut.png", Sprites(p));

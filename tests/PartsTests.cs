@@ -37,6 +37,22 @@ public class PartsTests
 			tiles.Add(m.GetTextureOffset("_MainTex").x);
 		}
 		Assert.Equal(8, tiles.Count);
+		// RunDust plays a 4 by 2 strip once, from its first tile to its last
+		AnimatedTextureUV dust = Object.FindObjectOfType<AnimatedTextureUV>();
+		dust.isContinuous = false;
+		dust.uvAnimationTileX = 4;
+		dust.uvAnimationTileY = 2;
+		dust.RunDust();
+		List<Vector2> played = new List<Vector2>();
+		for (int i = 0; i < 100 && dust.textureActivate; i++)
+		{
+			EngineHost.Step();
+			if (played.Count == 0 || !played[played.Count - 1].Equals(m.GetTextureOffset("_MainTex"))) played.Add(m.GetTextureOffset("_MainTex"));
+		}
+		Assert.Equal(new Vector2(0, 0.5f), played[0]);
+		Assert.Equal(new Vector2(0.75f, 0), played[played.Count - 1]);
+		Assert.Equal(8, played.Count);
+		Assert.False(dust.renderer.enabled);
 	}
 
 	[Fact]

@@ -87,6 +87,10 @@ public class RiverTests
 		Assert.DoesNotContain("text: 0/", s);
 		Assert.DoesNotContain("text: 00:", s);
 		Assert.Contains("player True", q.Do("kayak"));
+		// a setup number with no course (10 outside practice) builds nothing, and the run still starts
+		Play r = River("River01", "RiverSetup", 10);
+		Assert.Empty(GameObject.FindGameObjectsWithTag("Gates"));
+		Assert.Contains("start False player True", r.Do("kayak"));
 	}
 
 	[Fact]
@@ -204,6 +208,11 @@ public class RiverTests
 		Assert.DoesNotContain("Acheivement0", p.Do("prefs"));
 		p.Do("wait 5");
 		Assert.Equal("scene MenuScene\n", p.Do("scene"));
+		// no gate passed, no stunt: player 2 across first gets no stunt bonus from the tie
+		River("River01", "NumberOfPlayers", 2, "MultiMode", 2);
+		GameObject p2 = System.Array.Find(GameObject.FindGameObjectsWithTag("Player"), g => g.GetComponent<KayakerController>().isPlayer == 2);
+		GameObject.Find("FinishLine").SendMessage("OnTriggerEnter", p2.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
+		Assert.Contains("text: Looks like it's a tie!", p.Do("wait 1.1", "screen"));
 	}
 
 	[Fact]
