@@ -900,6 +900,8 @@ public class KayakerController : MonoBehaviour {
 		//loads the setup values from playerpref 
         string charToLoad = PlayerPrefs.GetString("playerSetup"+player);
         Debug.Log(charToLoad+" "+player);
+        // No saved character yet (a river started without customising) means the first helmet and hair in their first colours.
+        if (charToLoad == string.Empty) charToLoad = "0,0,0,0";
         // The playerSetup value must hold at least four comma-separated integers: helmet index,
         // helmet color, hair index, hair color. Fewer fields or a non-numeric field makes the
         // indexing or int.Parse below throw.

@@ -91,6 +91,9 @@ public class RiverTests
 		Play r = River("River01", "RiverSetup", 10);
 		Assert.Empty(GameObject.FindGameObjectsWithTag("Gates"));
 		Assert.Contains("start False player True", r.Do("kayak"));
+		// and with no saved character the kayaker wears the first helmet and hair
+		foreach (string worn in new string[] { "Helmet_Classic(Clone)", "Hair_Short(Clone)" })
+			Assert.NotNull(GameObject.Find(worn));
 	}
 
 	[Fact]
