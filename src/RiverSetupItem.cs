@@ -448,8 +448,8 @@ public class RiverSetupItem : MonoBehaviour
 		
 		/// <summary>
 		/// Returns the first unfinished goal, 1 to 5, or 6 when all five are done. It returns 0
-		/// when all are done and gui.firstLoad is set. That path starts gui.SwapRiverD("Down") and
-		/// returns before RiverSetup is written.
+		/// when all are done and gui.firstLoad is set (the first river the select opens on). That
+		/// path clears firstLoad, starts gui.SwapRiverD("Down") and returns before RiverSetup is written.
 		/// </summary>
 		public virtual int CheckAcheivements ()
 		{
@@ -463,6 +463,8 @@ public class RiverSetupItem : MonoBehaviour
 												// The first else binds to the firstLoad test and the
 												// second to the goal-5 test, as indented.
 												if (PlayerPrefs.GetInt (sceneToLoadNameSave + "Acheivement05") == 2) if (gui.firstLoad) {
+																// skipped once, so a menu of finished rivers still shows the next
+																gui.firstLoad = false;
 																StartCoroutine (gui.SwapRiverD ("Down"));
 																return 0;
 														} else {
@@ -488,9 +490,9 @@ public class RiverSetupItem : MonoBehaviour
 				} else {
 						check = 1;
 						PlayerPrefs.SetString ("RiverSetupDirections", acheive01Description);
-						// firstLoad is cleared only on this path, when goal 1 is unfinished.
-						gui.firstLoad = false;
 				}
+				// The first river shown ends the first load.
+				gui.firstLoad = false;
 				// RiverSetup and RiverSetupDirections always match the returned goal, except on
 				// the return-0 path.
 				PlayerPrefs.SetInt ("RiverSetup", check);

@@ -256,6 +256,8 @@ public class MenuTests
 		Assert.Contains("unlockedHats = \"0,\"", prefs);
 		Assert.Contains("unlockedHairs = \"0,0,\"", prefs);
 		Assert.DoesNotContain("unlockedKayaks", prefs);
+		// DOWN onto the finished river shows it
+		Assert.Contains("text: Cedar Rapids", p.Do("pads 1", "press 1 DOWN", "wait 1.5", "screen"));
 		// the next start grants nothing again
 		Host again = new Host(p.data, false);
 		again.Execute("wait 1");
@@ -263,6 +265,12 @@ public class MenuTests
 		Assert.Contains("unlockedHats = \"0,\"", prefs);
 		Assert.Contains("unlockedHairs = \"0,0,\"", prefs);
 		Assert.DoesNotContain("ItemUnlocked.png", Sprites(again.Execute("screen")));
+		// every river finished: the select still settles on one
+		for (int r = 1; r <= 3; r++) for (int a = 1; a <= 5; a++) PlayerPrefs.SetInt("River0" + r + "Acheivement0" + a, 2);
+		PlayerPrefs.SetInt("LoadOnScreen", 3);
+		Host last = new Host(p.data, false);
+		last.Execute("wait 3");
+		Assert.Contains("text: You've completed this river's acheivements.", last.Execute("screen"));
 	}
 
 	[Fact]
