@@ -208,7 +208,7 @@ public class GUI_HUD : MonoBehaviour
 		FlagsP2.hidden = true;
 		Stunts = text.addTextInstance(RuntimeServices.op_Addition(RuntimeServices.op_Addition(startScript.stuntScore.ToString(), "/"), startScript.totalStunts.ToString()), 0f, 0f, textScaleFactor, 2, new Color(1f, 1f, 1f, 1f), UITextAlignMode.Right, UITextVerticalAlignMode.Middle);
 		StuntsP2 = text.addTextInstance(RuntimeServices.op_Addition(RuntimeServices.op_Addition(startScript.stuntScoreP2.ToString(), "/"), startScript.totalStunts.ToString()), 0f, 0f, textScaleFactor, 2, new Color(1f, 1f, 1f, 1f), UITextAlignMode.Right, UITextVerticalAlignMode.Middle);
-		HighScore = text.addTextInstance(RuntimeServices.op_Addition(startScript.HighScore.ToString(), " PTS"), 0f, 0f, textScaleFactor * 0.5f, 2, Color.green, UITextAlignMode.Right, UITextVerticalAlignMode.Middle);
+		HighScore = text.addTextInstance(RuntimeServices.op_Addition(PlayerPrefs.GetInt("HighScore").ToString(), " PTS"), 0f, 0f, textScaleFactor * 0.5f, 2, Color.green, UITextAlignMode.Right, UITextVerticalAlignMode.Middle);
 		HighScore.positionFromBottomLeft(0.05f, 0.14f);
 		// Desktop single-player puts stunts top-left and flags top-right. Mobile puts both on the
 		// right, because the pause button takes the top-left corner at the same offset.

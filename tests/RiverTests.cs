@@ -221,8 +221,9 @@ public class RiverTests
 	[Fact]
 	public void CoinsFillTheirMetersAndAddToTheSavedTotals()
 	{
-		// totals of earlier runs are read back; gold above 5000 fills against 15000
-		Play p = River("River01", "MoonCoinCount", 20, "GoldCoinCount", 5000);
+		// totals of earlier runs are read back, the points shown at once; gold above 5000 fills against 15000
+		Play p = River("River01", "MoonCoinCount", 20, "GoldCoinCount", 5000, "HighScore", 36);
+		Assert.Contains("text: 36 PTS", p.Do("screen"));
 		p.Do("enter MoonCoin1");
 		Assert.Contains("MoonMeterBG.png", p.Do("screen"));
 		Assert.Equal(30, PlayerPrefs.GetInt("MoonCoinCount"));
