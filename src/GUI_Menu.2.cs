@@ -678,6 +678,14 @@ public partial class GUI_Menu : MonoBehaviour {
 				startingLocation = true;
 				customizeLocation = false;
 				riverLocation = false;
+				// back from a later player's turn: the first player leads the menu again
+				if(isPlayer > 1) {
+					isPlayer = 1;
+					playerNumberTxt.clear();
+					playerNumberTxt.text = "Player 1";
+					StartCoroutine(characterBuilder.ChangePlayer(1));
+					kayakBuilder.ShowKayak(1);
+				}
 			} else if(InputManager.GetButton("SkipRight", playerName) && !stick) {// goes NEXT / RIGHT BUMPER
 				characterBuilder.SaveCharMap(isPlayer);
 				Debug.Log("double hit?");

@@ -331,6 +331,11 @@ public class MenuTests
 		Assert.Contains("kayakSetup2 = \"2,0,0,0\"", p.Do("prefs"));
 		p.Do("press 2 O", "wait 4");
 		Assert.Equal(2, GameObject.Find("Kayak_Playboat(Clone)").transform.root.GetComponent<KayakerController>().isPlayer);
+		// L1 on player 2's turn goes back to the main menu, where pad 1 leads Campaign as player 1
+		Play q = new Play("pads 2", "wait 1", claim, "wait 1.5", "press 1 DOWN", "wait 0.3", "press 1 O", "wait 2",
+			"press 1 O", "wait 0.3", "press 1 O", "wait 0.3", "press 2 U", "wait 1", "press 1 O", "wait 2.5", "press 1 R1", "wait 2.5",
+			"press 2 L1", "wait 2.5", "press 1 O", "wait 2.5");
+		Assert.Contains("text: Player 1", q.Do("screen"));
 	}
 
 	[Fact]
