@@ -318,9 +318,10 @@ public class MenuTests
 	[Fact]
 	public void MultiplayerCustomisesEachChosenPlayerThenRiverSelect()
 	{
-		// 3 pads, 2 players: pad 1 takes slot 1, pad 2 slot 2, co-op
-		Play p = new Play("pads 3", "wait 1", claim, "wait 1.5", "press 1 DOWN", "wait 0.3", "press 1 O", "wait 2",
-			"press 1 O", "wait 0.3", "press 1 O", "wait 0.3", "press 2 U", "wait 1", "press 1 O", "wait 2.5", "press 1 R1", "wait 2.5");
+		// 3 pads, 2 players: pad 1 takes slot 1, pad 2 slot 2, co-op; player 1 customises, R1 on to player 2
+		string[] toPlayer2 = { "pads 3", "wait 1", claim, "wait 1.5", "press 1 DOWN", "wait 0.3", "press 1 O", "wait 2",
+			"press 1 O", "wait 0.3", "press 1 O", "wait 0.3", "press 2 U", "wait 1", "press 1 O", "wait 2.5", "press 1 R1", "wait 2.5" };
+		Play p = new Play(toPlayer2);
 		Assert.Contains("text: Player 2", p.Do("screen"));
 		// player 2 picks the Playboat; its Continue is the last: river select
 		p.Do("press 2 UP", "wait 0.3", "press 2 UP", "wait 0.3", "press 2 UP", "wait 0.3", "press 2 UP", "wait 0.3",
@@ -332,10 +333,8 @@ public class MenuTests
 		p.Do("press 2 O", "wait 4");
 		Assert.Equal(2, GameObject.Find("Kayak_Playboat(Clone)").transform.root.GetComponent<KayakerController>().isPlayer);
 		// L1 on player 2's turn goes back to the main menu, where pad 1 leads Campaign as player 1
-		Play q = new Play("pads 2", "wait 1", claim, "wait 1.5", "press 1 DOWN", "wait 0.3", "press 1 O", "wait 2",
-			"press 1 O", "wait 0.3", "press 1 O", "wait 0.3", "press 2 U", "wait 1", "press 1 O", "wait 2.5", "press 1 R1", "wait 2.5",
-			"press 2 L1", "wait 2.5", "press 1 O", "wait 2.5");
-		Assert.Contains("text: Player 1", q.Do("screen"));
+		Play q = new Play(toPlayer2);
+		Assert.Contains("text: Player 1", q.Do("press 2 L1", "wait 2.5", "press 1 O", "wait 2.5", "screen"));
 	}
 
 	[Fact]
