@@ -5,50 +5,28 @@ using UIToolkitNameSpace;
 
 public partial class GUI_Menu : UnityEngine.MonoBehaviour
 {
-    internal sealed partial class ap : Boo.Lang.GenericGenerator<object>
+    internal sealed partial class StartGenerator : Boo.Lang.GenericGenerator<object>
     {
         internal GUI_Menu it;
 
-        public ap(GUI_Menu it)
+        public StartGenerator(GUI_Menu it)
         {
             this.it = it;
         }
 
         public override IEnumerator<object> GetEnumerator()
         {
-            return new aq(it);
+            return new StartEnumerator(it);
         }
 
-        internal sealed partial class aq : Boo.Lang.GenericGeneratorEnumerator<object>, IEnumerator
+        internal sealed partial class StartEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, IEnumerator
         {
             internal GUI_Menu it;
             internal int hr;
-            internal bool hs;
-            internal float ht;
-            internal string[] hu;
-            internal UISpriteAnimation hv;
-            internal float hw;
-            internal UnityEngine.Vector3 hx;
-            internal float hy;
-            internal UnityEngine.Vector3 hz;
-            internal float ia;
-            internal UnityEngine.Vector3 ib;
-            internal float ic;
-            internal UnityEngine.Vector3 id;
-            internal float ie;
-            internal UnityEngine.Vector3 ig;
-            internal float ih;
-            internal UnityEngine.Vector3 ii;
-            internal float ij;
-            internal UnityEngine.Vector3 ik;
-            internal float il;
-            internal UnityEngine.Vector3 im;
-            internal float io;
-            internal UnityEngine.Vector3 ip;
-            internal float iq;
-            internal UnityEngine.Vector3 ir;
+            internal float barX;
+            internal UnityEngine.Vector3 barPosition;
 
-            public aq(GUI_Menu it)
+            public StartEnumerator(GUI_Menu it)
             {
                 this.it = it;
             }
@@ -84,11 +62,9 @@ public partial class GUI_Menu : UnityEngine.MonoBehaviour
                         // the key has never been written.
                         hr = UnityEngine.PlayerPrefs.GetInt("unlockedRiverPack");
                         it.DNCycle.DayMode();
-                        hs = it.UnlockRivers();
-                        // This waits for UnlockRivers to finish as a nested coroutine, then
-                        // resumes in state 2. Nothing below runs until the river unlocking
-                        // completes.
-                        result = Yield(2, hs);
+                        // UnlockRivers runs at once and returns a bool, so this yield only waits
+                        // one frame, then resumes in state 2.
+                        result = Yield(2, it.UnlockRivers());
                         break;
                     case 2:
                         // timeScale is restored to 1 here, after the unlock step. A paused or
@@ -266,30 +242,28 @@ public partial class GUI_Menu : UnityEngine.MonoBehaviour
                         it.KayakNameBox = ((UISpriteManager)it.buttonUI).addSprite("KayakNameBox.png", 0, 0, 10);
                         ((IPositionable)it.KayakNameBox).positionFromTopRight(-0.2f, 0.015f);
                         it.KayakNameBox.hidden = true;
-                        // ht is the shared x for every stat bar: 78.2% of the screen width. Each
+                        // barX is the shared x for every stat bar: 78.2% of the screen width. Each
                         // bar adds 7 pixels, so on a 1280-pixel screen each bar starts at about
                         // 1008 pixels.
-                        ht = UnityEngine.Screen.width * 0.782f;
+                        barX = UnityEngine.Screen.width * 0.782f;
 
                         // Progress Bars
                         it.SpeedBarBG = ((UISpriteManager)it.buttonUI).addSprite("SpeedBox.png", 0, 0, 10);
                         ((IPositionable)it.SpeedBarBG).positionFromTopRight(0.15f, -0.55f);
                         it.SpeedBarBG.hidden = true;
                         it.SpeedBar = UIProgressBar.create(it.buttonUI, "ScaleBar.png", 0, 0, false, 5, false);
-                        // All five bars use the same block: set x from ht, then y from their
+                        // All five bars use the same block: set x from barX, then y from their
                         // background box. The Vector3 is copied, edited and written back, because
                         // position is a struct property and cannot be changed in place.
-                        hw = ht + 7;
-                        hx = ((UISprite)it.SpeedBar).position;
-                        hx.x = hw;
-                        ((UISprite)it.SpeedBar).position = hx;
+                        barPosition = ((UISprite)it.SpeedBar).position;
+                        barPosition.x = barX + 7;
+                        ((UISprite)it.SpeedBar).position = barPosition;
                         // The bar is placed 68% of the box height below the box's top y, so it
                         // lines up inside the box graphic. This depends on the box being
                         // positioned first.
-                        hy = it.SpeedBarBG.position.y - it.SpeedBarBG.height * 0.68f;
-                        hz = ((UISprite)it.SpeedBar).position;
-                        hz.y = hy;
-                        ((UISprite)it.SpeedBar).position = hz;
+                        barPosition = ((UISprite)it.SpeedBar).position;
+                        barPosition.y = it.SpeedBarBG.position.y - it.SpeedBarBG.height * 0.68f;
+                        ((UISprite)it.SpeedBar).position = barPosition;
                         // The bars start full at value 1. They are expected to be set per kayak
                         // before they are shown.
                         it.SpeedBar.value = (float)1;
@@ -299,14 +273,12 @@ public partial class GUI_Menu : UnityEngine.MonoBehaviour
                         ((IPositionable)it.AccelerationBarBG).positionFromTopRight(0.22f, -0.55f);
                         it.AccelerationBarBG.hidden = true;
                         it.AccelerationBar = UIProgressBar.create(it.buttonUI, "ScaleBar.png", 0, 0, false, 5, false);
-                        ia = ht + 7;
-                        ib = ((UISprite)it.AccelerationBar).position;
-                        ib.x = ia;
-                        ((UISprite)it.AccelerationBar).position = ib;
-                        ic = it.AccelerationBarBG.position.y - it.AccelerationBarBG.height * 0.68f;
-                        id = ((UISprite)it.AccelerationBar).position;
-                        id.y = ic;
-                        ((UISprite)it.AccelerationBar).position = id;
+                        barPosition = ((UISprite)it.AccelerationBar).position;
+                        barPosition.x = barX + 7;
+                        ((UISprite)it.AccelerationBar).position = barPosition;
+                        barPosition = ((UISprite)it.AccelerationBar).position;
+                        barPosition.y = it.AccelerationBarBG.position.y - it.AccelerationBarBG.height * 0.68f;
+                        ((UISprite)it.AccelerationBar).position = barPosition;
                         it.AccelerationBar.value = (float)1;
                         ((UISprite)it.AccelerationBar).hidden = true;
 
@@ -314,14 +286,12 @@ public partial class GUI_Menu : UnityEngine.MonoBehaviour
                         ((IPositionable)it.TrackingBarBG).positionFromTopRight(0.31f, -0.55f);
                         it.TrackingBarBG.hidden = true;
                         it.TrackingBar = UIProgressBar.create(it.buttonUI, "ScaleBar.png", 0, 0, false, 5, false);
-                        ie = ht + 7;
-                        ig = ((UISprite)it.TrackingBar).position;
-                        ig.x = ie;
-                        ((UISprite)it.TrackingBar).position = ig;
-                        ih = it.TrackingBarBG.position.y - it.TrackingBarBG.height * 0.68f;
-                        ii = ((UISprite)it.TrackingBar).position;
-                        ii.y = ih;
-                        ((UISprite)it.TrackingBar).position = ii;
+                        barPosition = ((UISprite)it.TrackingBar).position;
+                        barPosition.x = barX + 7;
+                        ((UISprite)it.TrackingBar).position = barPosition;
+                        barPosition = ((UISprite)it.TrackingBar).position;
+                        barPosition.y = it.TrackingBarBG.position.y - it.TrackingBarBG.height * 0.68f;
+                        ((UISprite)it.TrackingBar).position = barPosition;
                         it.TrackingBar.value = (float)1;
                         ((UISprite)it.TrackingBar).hidden = true;
 
@@ -329,14 +299,12 @@ public partial class GUI_Menu : UnityEngine.MonoBehaviour
                         ((IPositionable)it.ManeuverBarBG).positionFromTopRight(0.38f, -0.55f);
                         it.ManeuverBarBG.hidden = true;
                         it.ManeuverBar = UIProgressBar.create(it.buttonUI, "ScaleBar.png", 0, 0, false, 5, false);
-                        ij = ht + 7;
-                        ik = ((UISprite)it.ManeuverBar).position;
-                        ik.x = ij;
-                        ((UISprite)it.ManeuverBar).position = ik;
-                        il = it.ManeuverBarBG.position.y - it.ManeuverBarBG.height * 0.68f;
-                        im = ((UISprite)it.ManeuverBar).position;
-                        im.y = il;
-                        ((UISprite)it.ManeuverBar).position = im;
+                        barPosition = ((UISprite)it.ManeuverBar).position;
+                        barPosition.x = barX + 7;
+                        ((UISprite)it.ManeuverBar).position = barPosition;
+                        barPosition = ((UISprite)it.ManeuverBar).position;
+                        barPosition.y = it.ManeuverBarBG.position.y - it.ManeuverBarBG.height * 0.68f;
+                        ((UISprite)it.ManeuverBar).position = barPosition;
                         it.ManeuverBar.value = (float)1;
                         ((UISprite)it.ManeuverBar).hidden = true;
 
@@ -344,14 +312,12 @@ public partial class GUI_Menu : UnityEngine.MonoBehaviour
                         ((IPositionable)it.DragBarBG).positionFromTopRight(0.45f, -0.55f);
                         it.DragBarBG.hidden = true;
                         it.DragBar = UIProgressBar.create(it.buttonUI, "ScaleBar.png", 0, 0, false, 5, false);
-                        io = ht + 7;
-                        ip = ((UISprite)it.DragBar).position;
-                        ip.x = io;
-                        ((UISprite)it.DragBar).position = ip;
-                        iq = it.DragBarBG.position.y - it.DragBarBG.height * 0.68f;
-                        ir = ((UISprite)it.DragBar).position;
-                        ir.y = iq;
-                        ((UISprite)it.DragBar).position = ir;
+                        barPosition = ((UISprite)it.DragBar).position;
+                        barPosition.x = barX + 7;
+                        ((UISprite)it.DragBar).position = barPosition;
+                        barPosition = ((UISprite)it.DragBar).position;
+                        barPosition.y = it.DragBarBG.position.y - it.DragBarBG.height * 0.68f;
+                        ((UISprite)it.DragBar).position = barPosition;
                         it.DragBar.value = (float)1;
                         ((UISprite)it.DragBar).hidden = true;
                         
@@ -627,11 +593,10 @@ public partial class GUI_Menu : UnityEngine.MonoBehaviour
                         it.RiverSwapVertical.touchDownSound = it.buttonSound;
                         // Joystick names are read once, here. A pad connected after this point
                         // does not change which start path runs.
-                        hu = UnityEngine.Input.GetJoystickNames();
                         // The saved screen opens only if a player is already set or no joystick is
                         // attached. Otherwise, the controller prompt is shown and the menus stay
                         // hidden until a pad is claimed.
-                        if (it.loader.setPlayer || hu.Length == 0)
+                        if (it.loader.setPlayer || UnityEngine.Input.GetJoystickNames().Length == 0)
                             if (UnityEngine.PlayerPrefs.GetInt("LoadOnScreen") == 3)
                             {
                                 it.riverLocation = true;
@@ -659,9 +624,8 @@ public partial class GUI_Menu : UnityEngine.MonoBehaviour
                         ((UIObject)it.Fader).alphaTo(1.0f, (float)0, Easing.Linear.easeInOut);
                         it.Loading = ((UISpriteManager)it.buttonUI).addSprite("Loading.png", 0, 0, 0);
                         // Doubled frame names hold each image for two ticks, so the nine entries
-                        // at 0.15 s last about 1.35 s per loop. hv keeps the animation handle for
-                        // a later play call.
-                        hv = it.Loading.addSpriteAnimation("anim", 0.15f, new string[]{"Loading.png", "Loading01.png", "Loading01.png", "Loading02.png", "Loading02.png", "Loading03.png", "Loading03.png", "Loading.png", "Loading.png"});
+                        // at 0.15 s last about 1.35 s per loop. A load plays it by its name, "anim".
+                        it.Loading.addSpriteAnimation("anim", 0.15f, new string[]{"Loading.png", "Loading01.png", "Loading01.png", "Loading02.png", "Loading02.png", "Loading03.png", "Loading03.png", "Loading.png", "Loading.png"});
                         ((IPositionable)it.Loading).positionFromCenter(0.2f, (float)0);
                         // The loading sprite is only built here and stays hidden until a load
                         // begins.

@@ -178,10 +178,10 @@ public partial class GUI_Menu : MonoBehaviour {
 	public string[] joystickNames;
 	
 	/// <summary>
-	/// Unity runs an IEnumerator Start as a coroutine: the menu start-up (ap, GUI_Menu.7.cs).
+	/// Unity runs an IEnumerator Start as a coroutine: the menu start-up (StartGenerator, GUI_Menu.7.cs).
 	/// </summary>
 	public virtual IEnumerator Start () {
-		return new ap(this).GetEnumerator();
+		return new StartGenerator(this).GetEnumerator();
 	}
 	
 	public virtual void SwapMusic (){
