@@ -5,19 +5,19 @@ using UIToolkitNameSpace;
 // hooked onto the UIToolkit button and toggle events.
 public sealed class CompilerGenerated
 {
-	public delegate void dy();
+	public delegate void Handler();
 
-	public sealed class dz
+	public sealed class TouchAdapter
 	{
-		public static Action<UIButton> Adapt(dy handler)
+		public static Action<UIButton> Adapt(Handler handler)
 		{
 			return delegate(UIButton button) { handler(); };
 		}
 	}
 
-	public sealed class ea
+	public sealed class ToggleAdapter
 	{
-		public static Action<UIToggleButton, bool> Adapt(dy handler)
+		public static Action<UIToggleButton, bool> Adapt(Handler handler)
 		{
 			return delegate(UIToggleButton button, bool selected) { handler(); };
 		}
