@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// The customisation screen: kayak (issue 9) and paddler (issue 10). Rows from the top: Character (load),
+// The customisation screen: kayak and paddler. Rows from the top: Character (load),
 // Helmet, Skin, Hair, Face, Glasses, Features, Life jacket, Shirt, Shorts, Kayak, Colour, Design, Decal, Name box.
 public class CustomiseTests
 {

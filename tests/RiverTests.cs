@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// River jobs: start sequence (issue 12), gates, timer and time limit (13), finish, coins and meters (14).
+// River jobs: start sequence, gates, timer and time limit, finish, coins and meters.
 // River01 has 2 gates, River02 3; each has a stunt zone and a time limit (90 - 10 × river seconds).
 public class RiverTests
 {
