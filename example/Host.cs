@@ -98,8 +98,8 @@ public class Host
 		int k = Array.IndexOf(buttonNames, button.ToUpperInvariant());
 		if (k < 0) return "unknown button " + button + " (O U Y A L1 R1 L2 R2 L3 R3 UP DOWN LEFT RIGHT)";
 		if (pad < 1 || pad > 8) return "pad must be 1 to 8";
-		KeyCode any = (KeyCode)(330 + k);
-		KeyCode own = (KeyCode)(350 + (pad - 1) * 20 + k);
+		KeyCode any = KeyCode.JoystickButton0 + k;
+		KeyCode own = KeyCode.Joystick1Button0 + (pad - 1) * 20 + k;
 		// a trigger is an axis too (LT, RT), fully pressed while held
 		string trigger = k == 12 ? "LT" : k == 13 ? "RT" : null;
 		EngineHost.SetKey(any, true);

@@ -251,8 +251,7 @@ public static class Scenes
 	public static UIToolkitNameSpace.UIToolkit Toolkit(string name)
 	{
 		GameObject go = Obj(name);
-		UIToolkitNameSpace.UIToolkit ui = go.AddComponent<UIToolkitNameSpace.UIToolkit>();
-		return ui;
+		return go.AddComponent<UIToolkitNameSpace.UIToolkit>();
 	}
 
 	public static Camera Cam(string name, float x, float y, float z, string tag)

@@ -136,14 +136,14 @@ public class PartsTests
 		{
 			if (actions[k] == null) continue;
 			// pad 2 holds button k
-			EngineHost.SetKey((KeyCode)(330 + k), true);
-			EngineHost.SetKey((KeyCode)(370 + k), true);
+			EngineHost.SetKey(KeyCode.JoystickButton0 + k, true);
+			EngineHost.SetKey(KeyCode.Joystick2Button0 + k, true);
 			EngineHost.Step();
 			foreach (string a in actions)
 				if (a != null) Assert.Equal(a == actions[k], InputManager.GetButton(a, OuyaPlayer.player2));
 			Assert.False(InputManager.GetButton(actions[k], OuyaPlayer.player1));
-			EngineHost.SetKey((KeyCode)(330 + k), false);
-			EngineHost.SetKey((KeyCode)(370 + k), false);
+			EngineHost.SetKey(KeyCode.JoystickButton0 + k, false);
+			EngineHost.SetKey(KeyCode.Joystick2Button0 + k, false);
 		}
 		string[] axes = { "Roll", "Vertical", null, "Yaw", "Pitch", null, null, null, "TurnLeft", "TurnRight" };
 		for (int n = 0; n < axes.Length; n++)
