@@ -213,13 +213,13 @@ public virtual bool SETUP() {
 		Transform[] setupNodes = setupArray;
 		for (int count = setupNodes.Length; i < count; i++) 
 			{
-				if ((bool)((GateMaster)setupNodes[i].GetComponent(typeof(GateMaster))))
+				if ((GateMaster)setupNodes[i].GetComponent(typeof(GateMaster)))
 					((GateMaster)setupNodes[i].GetComponent(typeof(GateMaster))).BuildScene();
 				else
-					if ((bool)((StuntMaster)setupNodes[i].GetComponent(typeof(StuntMaster))))
+					if ((StuntMaster)setupNodes[i].GetComponent(typeof(StuntMaster)))
 					((StuntMaster)setupNodes[i].GetComponent(typeof(StuntMaster))).BuildScene();
 				else
-					if ((bool)((TimeMaster)setupNodes[i].GetComponent(typeof(TimeMaster))))
+					if ((TimeMaster)setupNodes[i].GetComponent(typeof(TimeMaster)))
 					((TimeMaster)setupNodes[i].GetComponent(typeof(TimeMaster))).BuildScene();
 			}
 		return false;
@@ -262,21 +262,13 @@ public virtual IEnumerator Start() {
 		HighScore = PlayerPrefs.GetInt("HighScore");
 		startAnimation = GameObject.FindGameObjectWithTag("StartNode").animation.clip;
 		DayNight.LoadEnviro();
-		bool unlockKayaks = this.UnlockKayaks();
 		// Yielding a bool only waits one frame; the returned value is not used to decide anything.
-		yield return unlockKayaks;
-		bool unlockHairs = this.UnlockHairs();
-		yield return unlockHairs;
-		bool unlockHelmets = this.UnlockHelmets();
-		yield return unlockHelmets;
-		bool setup = this.SETUP();
-		yield return setup;
-		GameObject[] Gates = (GameObject[])null;
-		Gates = GameObject.FindGameObjectsWithTag("Gates");
-		totalFlags = Gates.Length;
-		GameObject[] Stunts = (GameObject[])null;
-		Stunts = GameObject.FindGameObjectsWithTag("Stunts");
-		totalStunts = Stunts.Length;
+		yield return UnlockKayaks();
+		yield return UnlockHairs();
+		yield return UnlockHelmets();
+		yield return SETUP();
+		totalFlags = GameObject.FindGameObjectsWithTag("Gates").Length;
+		totalStunts = GameObject.FindGameObjectsWithTag("Stunts").Length;
 		// The start text and GameSetup begin together after the pause. Control goes to the player
 		// only once the start animation's length has passed.
 		yield return new WaitForSeconds(pauseForStart);
@@ -307,7 +299,7 @@ public virtual void GameSetup() {
 			players[i] = (GameObject)Instantiate(prefabs[i], spawnPoints[i].position, spawnPoints[i].rotation);
 			// No saved kayak yet means the first kayak with its first skins.
 			string kayakSetup = PlayerPrefs.GetString("kayakSetup" + (i + 1));
-			string[] kayakValues = (kayakSetup == string.Empty ? "0,0,0,0" : kayakSetup).Split(","[0]);
+			string[] kayakValues = (kayakSetup == string.Empty ? "0,0,0,0" : kayakSetup).Split(',');
 			// The kayak sits on the kayaker and moves with it.
 			GameObject kayak = (GameObject)Instantiate(kayakArray[int.Parse(kayakValues[0])], players[i].transform.position, players[i].transform.rotation);
 			kayak.transform.parent = players[i].transform;
@@ -389,16 +381,16 @@ public virtual void FixedUpdate() {
 		// Gate counters show only when gates exist outside practice. Otherwise both players'
 		// labels are hidden.
 		if (!( gatesArePresent == false || practiceMode)) {
-			gui.Flags.text = string.Empty + currentScore + "/" + totalFlags;
-			if (multiplayerPVP) gui.FlagsP2.text = string.Empty + currentScoreP2 + "/" + totalFlags;
+			gui.Flags.text = currentScore + "/" + totalFlags;
+			if (multiplayerPVP) gui.FlagsP2.text = currentScoreP2 + "/" + totalFlags;
 		} else { 
 			gui.Flags.hidden = true;
 			gui.FlagsP2.hidden = true;
 		}
 		
 		if (stuntsArePresent == true && practiceMode == false) {
-			gui.Stunts.text = string.Empty + stuntScore + "/" + totalStunts;
-			if (multiplayerPVP == true) gui.StuntsP2.text = string.Empty + stuntScoreP2 + "/" + totalStunts;
+			gui.Stunts.text = stuntScore + "/" + totalStunts;
+			if (multiplayerPVP == true) gui.StuntsP2.text = stuntScoreP2 + "/" + totalStunts;
 		} else { 
 			gui.Stunts.hidden = true;
 			gui.StuntsP2.hidden = true;
@@ -418,13 +410,13 @@ if (!gamePaused) {
 			float yScroll = Water.mainTextureOffset.y + .008f;
 			Vector2 waterScroll = Water.mainTextureOffset;
 			
-			float _waterScroll_y = (waterScroll.y = yScroll);
-			Vector2 _waterScroll = (Water.mainTextureOffset = waterScroll);
+			waterScroll.y = yScroll;
+			Water.mainTextureOffset = waterScroll;
 			
 			float xScroll = Water.mainTextureOffset.x + .001f;
 			Vector2 waterScrollX = Water.mainTextureOffset;
-			float _waterScrollX_x = (waterScrollX.x = xScroll);
-			Vector2 _waterScrollX = (Water.mainTextureOffset = waterScrollX);
+			waterScrollX.x = xScroll;
+			Water.mainTextureOffset = waterScrollX;
 			
 			// Health at or below zero pauses the game, which stops this branch from starting the
 			// drowning sequence again.
@@ -458,8 +450,8 @@ if (!gamePaused) {
 					// Within the limit plus half a second, the live time is shown and copied into
 					// redTimer. Past that, the last copied value is shown frozen in TimerStopped.
 					if (riverTime <= TimeToCompleteIn + .5f) {
-						gui.Timer.text = string.Empty + RiverTime;
-						redTimer = string.Empty + RiverTime;
+						gui.Timer.text = RiverTime;
+						redTimer = RiverTime;
 					} else {
 						
 						gui.TimerStopped.hidden = false;
@@ -507,7 +499,7 @@ public virtual void SwapMusicStart() {
 
 public virtual void SwapMusicEnd() {
 		
-		//play the new map audio
+		//play the river completed audio
 		loader.audioToSwapTo = riverCompleted;
 		loader.SwappingSound = true;
 		Debug.Log("swapping ON");
@@ -524,17 +516,17 @@ public virtual IEnumerator StartGame() {
 		if (!practiceMode) {
 			gui.LevelStart.text += "ACHEIVEMENTS\n\n";
 			
-			if (PlayerPrefs.GetInt(string.Empty + Application.loadedLevelName + "Acheivement01") != 2) gui.LevelStart.text += " - Cross Finish Line -\n";
-			if (PlayerPrefs.GetInt(string.Empty + Application.loadedLevelName + "Acheivement02") != 2) gui.LevelStart.text += " - Complete All Gates -\n";
-			if (PlayerPrefs.GetInt(string.Empty + Application.loadedLevelName + "Acheivement03") != 2) gui.LevelStart.text += " - Complete All Stunts -\n";
-			if (PlayerPrefs.GetInt(string.Empty + Application.loadedLevelName + "Acheivement04") != 2) {
+			if (PlayerPrefs.GetInt(Application.loadedLevelName + "Acheivement01") != 2) gui.LevelStart.text += " - Cross Finish Line -\n";
+			if (PlayerPrefs.GetInt(Application.loadedLevelName + "Acheivement02") != 2) gui.LevelStart.text += " - Complete All Gates -\n";
+			if (PlayerPrefs.GetInt(Application.loadedLevelName + "Acheivement03") != 2) gui.LevelStart.text += " - Complete All Stunts -\n";
+			if (PlayerPrefs.GetInt(Application.loadedLevelName + "Acheivement04") != 2) {
 				// The best time is stored in seconds and shown in minutes to two decimals. For
 				// example, 125 s shows as 2.08.
-				float tempTime = (Mathf.Round((PlayerPrefs.GetFloat(string.Empty + Application.loadedLevelName + "BestTime") / 60) * 100)) / 100;
-				gui.LevelStart.text += " - Beat Your Best Time ( " + tempTime + " )-\n";
+				float bestTimeMinutes = (Mathf.Round((PlayerPrefs.GetFloat(Application.loadedLevelName + "BestTime") / 60) * 100)) / 100;
+				gui.LevelStart.text += " - Beat Your Best Time ( " + bestTimeMinutes + " )-\n";
 			}
-			if (PlayerPrefs.GetInt(string.Empty + Application.loadedLevelName + "Acheivement05") != 2) gui.LevelStart.text += " - Complete All Gates & Stunts -\n";
-		} else gui.LevelStart.text += string.Empty + PlayerPrefs.GetString("RiverSetupDirections");
+			if (PlayerPrefs.GetInt(Application.loadedLevelName + "Acheivement05") != 2) gui.LevelStart.text += " - Complete All Gates & Stunts -\n";
+		} else gui.LevelStart.text += PlayerPrefs.GetString("RiverSetupDirections");
 		
 		gui.LevelStart.text += " \n\nGet Ready!";
 		
@@ -574,8 +566,7 @@ public virtual IEnumerator CourseComplete() {
 		if (!levelCompleted) {
 			SwapMusicEnd();
 			levelCompleted = true;
-			Animation finishNode = null;
-			finishNode = GameObject.FindGameObjectWithTag("FinishNode").animation;
+			Animation finishNode = GameObject.FindGameObjectWithTag("FinishNode").animation;
 			playerMode = false;
 			FinishMode = true;
 			finishNode.animation.Play();
@@ -641,16 +632,13 @@ public virtual IEnumerator PlayerWinner(int winner) {
 		switch (winner)
 		{
 			case 1:
-				gui.LevelStart.text = string.Empty
- + ("Player 1 is the Winner!\n" + "Player 1 Score: ") + (currentScore + stuntScore) + " pts" + "\nPlayer 2 Score: " + (currentScoreP2 + stuntScoreP2) + " pts" + "\nFinish Line Bonus: 5 pts";
+				gui.LevelStart.text = ("Player 1 is the Winner!\n" + "Player 1 Score: ") + (currentScore + stuntScore) + " pts" + "\nPlayer 2 Score: " + (currentScoreP2 + stuntScoreP2) + " pts" + "\nFinish Line Bonus: 5 pts";
 				break;
 			case 2:
-				gui.LevelStart.text = string.Empty
- + ("Player 2 is the Winner!\n" + "Player 2 Score: ") + (currentScoreP2 + stuntScoreP2) + " pts" + "\nPlayer 1 Score: " + (currentScore + stuntScore) + " pts" + "\nFinish Line Bonus: 5 pts";
+				gui.LevelStart.text = ("Player 2 is the Winner!\n" + "Player 2 Score: ") + (currentScoreP2 + stuntScoreP2) + " pts" + "\nPlayer 1 Score: " + (currentScore + stuntScore) + " pts" + "\nFinish Line Bonus: 5 pts";
 				break;
 			case 0:
-				gui.LevelStart.text = string.Empty
- + ("Looks like it's a tie!\n" + "Player 1 Score: ") + (currentScore + stuntScore) + " pts" + "\nPlayer 2 Score: " + (currentScoreP2 + stuntScoreP2) + " pts" + "\nFinish Line Bonus: 5 pts";
+				gui.LevelStart.text = ("Looks like it's a tie!\n" + "Player 1 Score: ") + (currentScore + stuntScore) + " pts" + "\nPlayer 2 Score: " + (currentScoreP2 + stuntScoreP2) + " pts" + "\nFinish Line Bonus: 5 pts";
 				break;
 		}
 		gui.LevelStart.alphaFromTo(1,  0,  1, Easing.Linear.easeOut);
@@ -678,25 +666,22 @@ public virtual IEnumerator PlayerWinner(int winner) {
 /// </summary>
 public virtual bool UnlockKayaks() {
 		string unlockedKayaks = PlayerPrefs.GetString("unlockedKayaks");
-		string[] boatNumbers = unlockedKayaks.Split(","[0]);
-		GameObject _boat;
-		foreach (string boatNumber in boatNumbers) if ((boatNumber != string.Empty) && (lockedKayaks.Length - 1 >= int.Parse(boatNumber))) { _boat = lockedKayaks[int.Parse(boatNumber)]; kayakArray = (GameObject[])RuntimeServices.AddArrays(typeof(GameObject), kayakArray, new GameObject[] { _boat }); }
+		string[] boatNumbers = unlockedKayaks.Split(',');
+		foreach (string boatNumber in boatNumbers) if ((boatNumber != string.Empty) && (lockedKayaks.Length - 1 >= int.Parse(boatNumber))) { kayakArray = (GameObject[])RuntimeServices.AddArrays(typeof(GameObject), kayakArray, new GameObject[] { lockedKayaks[int.Parse(boatNumber)] }); }
 		return true;
 	}
 
 public virtual bool UnlockHelmets() {
 		string unlockedHelmets = PlayerPrefs.GetString("unlockedHats");
-		string[] helmetNumbers = unlockedHelmets.Split(","[0]);
-		GameObject _helmet;
-		foreach (string helmetNumber in helmetNumbers) if ((helmetNumber != string.Empty) && (LockedHelmets.Length - 1 >= int.Parse(helmetNumber))) { _helmet = LockedHelmets[int.Parse(helmetNumber)]; HelmetArray = (GameObject[])RuntimeServices.AddArrays(typeof(GameObject), HelmetArray, new GameObject[] { _helmet }); }
+		string[] helmetNumbers = unlockedHelmets.Split(',');
+		foreach (string helmetNumber in helmetNumbers) if ((helmetNumber != string.Empty) && (LockedHelmets.Length - 1 >= int.Parse(helmetNumber))) { HelmetArray = (GameObject[])RuntimeServices.AddArrays(typeof(GameObject), HelmetArray, new GameObject[] { LockedHelmets[int.Parse(helmetNumber)] }); }
 		return true;
 	}
 	
 public virtual bool UnlockHairs() {
 		string unlockedHairs = PlayerPrefs.GetString("unlockedHairs");
-		string[] hairNumbers = unlockedHairs.Split(","[0]);
-		GameObject _hair;
-		foreach (string hairNumber in hairNumbers) if ((hairNumber != string.Empty) && (LockedHairs.Length - 1 >= int.Parse(hairNumber))) { _hair = LockedHairs[int.Parse(hairNumber)]; HairArray = (GameObject[])RuntimeServices.AddArrays(typeof(GameObject), HairArray, new GameObject[] { _hair }); }
+		string[] hairNumbers = unlockedHairs.Split(',');
+		foreach (string hairNumber in hairNumbers) if ((hairNumber != string.Empty) && (LockedHairs.Length - 1 >= int.Parse(hairNumber))) { HairArray = (GameObject[])RuntimeServices.AddArrays(typeof(GameObject), HairArray, new GameObject[] { LockedHairs[int.Parse(hairNumber)] }); }
 		return true;
 	}
 
@@ -707,10 +692,8 @@ public virtual bool UnlockHairs() {
 /// player 2 wins. Returns 0 for equal totals.
 /// </summary>
 public virtual int PVPTest() {
-		int player1Score;
-		player1Score = default(int);
-		int player2Score;
-		player2Score = default(int);
+		int player1Score = 0;
+		int player2Score = 0;
 		if (gatesArePresent == true) { if (currentScore > currentScoreP2) {
 				player1Score = player1Score + (currentScore - currentScoreP2);
 			} else { player2Score = player2Score + (currentScoreP2 - currentScore);
@@ -721,8 +704,7 @@ public virtual int PVPTest() {
 			} else if (stuntScoreP2 > stuntScore) { player2Score = player2Score + (stuntScoreP2 - stuntScore + bonusWinP2);
 			}
 		}
-		int whoWins;
-		whoWins = default(int);
+		int whoWins = 0;
 		if (player1Score > player2Score) whoWins = 1; else if (player1Score == player2Score) whoWins = 0; else whoWins = 2;
 		return whoWins;
 	}
@@ -737,35 +719,35 @@ public virtual bool TestAcheivement() {
 		gui.LevelStart.text += "ACHEIVEMENTS COMPLETED\n";
 		// No saved best time (0 or less) means this is the first finish. That run's time becomes
 		// the best.
-		if ((PlayerPrefs.GetFloat(string.Empty + Application.loadedLevelName + "BestTime") <= 0)) {
-			PlayerPrefs.SetFloat(string.Empty + Application.loadedLevelName + "BestTime", riverTime);
-			PlayerPrefs.SetInt(string.Empty + Application.loadedLevelName + "Acheivement01", 2);
+		if ((PlayerPrefs.GetFloat(Application.loadedLevelName + "BestTime") <= 0)) {
+			PlayerPrefs.SetFloat(Application.loadedLevelName + "BestTime", riverTime);
+			PlayerPrefs.SetInt(Application.loadedLevelName + "Acheivement01", 2);
 			proceed = true;
 			gui.LevelStart.text += "- Crossed the Finish Line -\n";
 		}
 		if ((gatesArePresent == true && currentScore == totalFlags)) {
-			PlayerPrefs.SetInt(string.Empty + Application.loadedLevelName + "Acheivement02", 2);
+			PlayerPrefs.SetInt(Application.loadedLevelName + "Acheivement02", 2);
 			proceed = true;
 			gui.LevelStart.text += "- Completed all Gates -\n";
 		}
 		if ((stuntsArePresent == true && stuntScore == totalStunts)) {
-			PlayerPrefs.SetInt(string.Empty + Application.loadedLevelName + "Acheivement03", 2);
+			PlayerPrefs.SetInt(Application.loadedLevelName + "Acheivement03", 2);
 			proceed = true;
 			gui.LevelStart.text += "- Completed all Stunts -\n";
 		}
 		// On a first finish, the stored best was just set to riverTime, so this comparison is
 		// false. Beating the best counts as new only the first time Acheivement04 is set, although
 		// the saved time is updated every time it is beaten.
-		if (((riverTime < PlayerPrefs.GetFloat(string.Empty + Application.loadedLevelName + "BestTime")) && !Equals(PlayerPrefs.GetFloat(string.Empty + Application.loadedLevelName + "BestTime"), null))) {
-			PlayerPrefs.SetFloat(string.Empty + Application.loadedLevelName + "BestTime", riverTime);
+		if (((riverTime < PlayerPrefs.GetFloat(Application.loadedLevelName + "BestTime")))) {
+			PlayerPrefs.SetFloat(Application.loadedLevelName + "BestTime", riverTime);
 			gui.LevelStart.text += "- You Beat Your Best Time -\n";
-			if (PlayerPrefs.GetInt(string.Empty + Application.loadedLevelName + "Acheivement04") != 2) {
-				PlayerPrefs.SetInt(string.Empty + Application.loadedLevelName + "Acheivement04", 2);
+			if (PlayerPrefs.GetInt(Application.loadedLevelName + "Acheivement04") != 2) {
+				PlayerPrefs.SetInt(Application.loadedLevelName + "Acheivement04", 2);
 				proceed = true;
 			}
 		}
 		if ((stuntsArePresent && stuntScore == totalStunts && gatesArePresent && currentScore == totalFlags)) {
-			PlayerPrefs.SetInt(string.Empty + Application.loadedLevelName + "Acheivement05", 2);
+			PlayerPrefs.SetInt(Application.loadedLevelName + "Acheivement05", 2);
 			proceed = true;
 			gui.LevelStart.text += "- Completed all Gates & Stunts -\n";
 		}
@@ -793,7 +775,7 @@ public virtual IEnumerator RiverCompleted() {
 	}
 
 public virtual IEnumerator LevelSuccessfull() {
-		if ((null != gui.AcheivementCompletedAudio) && (bool)gui.GetComponent<AudioSource>()) {
+		if ((null != gui.AcheivementCompletedAudio) && gui.GetComponent<AudioSource>()) {
 			gui.GetComponent<AudioSource>().clip = gui.AcheivementCompletedAudio;
 			gui.GetComponent<AudioSource>().Play();
 		}
@@ -849,11 +831,11 @@ public virtual IEnumerator LevelUnsuccessfull() {
 /// </summary>
 public virtual void RandomRain() {
 		if ((Rain != null && 0.5f < UnityEngine.Random.value)) {
-			GameObject playerObj = GameObject.FindGameObjectWithTag("MainCamera");
+			GameObject cameraObj = GameObject.FindGameObjectWithTag("MainCamera");
 			spawnedRain = true;
 			Debug.Log("raining");
-			GameObject rainObj = (GameObject)Instantiate(Rain, playerObj.transform.position, Quaternion.identity);
-			rainObj.transform.parent = (playerObj.transform);
+			GameObject rainObj = (GameObject)Instantiate(Rain, cameraObj.transform.position, Quaternion.identity);
+			rainObj.transform.parent = (cameraObj.transform);
 			rainObj.transform.position = Vector3.zero;
 			rainObj.transform.tag = ("Rain");
 		} 
