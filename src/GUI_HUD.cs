@@ -192,7 +192,7 @@ public class GUI_HUD : MonoBehaviour
 		if (PlayerPrefs.GetInt("MultiMode") == 2)
 		{
 			pvp = true;
-			Debug.Log(RuntimeServices.op_Addition("pvp? ", pvp));
+			Debug.Log("pvp? " + pvp);
 		}
 		text = new UIText(textToolkit, "ImpactFont", "ImpactFont_0.png");
 		textWrapped = new UIText(textToolkit, "ImpactFont", "ImpactFont_0.png");
@@ -202,13 +202,13 @@ public class GUI_HUD : MonoBehaviour
 		SafeZone = HelpUI.addSprite("SafeZone.png", 0, 0, 0);
 		SafeZone.positionFromCenter(0f, 0f);
 		SafeZone.hidden = true;
-		Flags = text.addTextInstance(RuntimeServices.op_Addition(RuntimeServices.op_Addition(startScript.currentScore.ToString(), "/"), startScript.totalFlags.ToString()), 0f, 0f, textScaleFactor, 2, new Color(1f, 1f, 1f, 1f), UITextAlignMode.Left, UITextVerticalAlignMode.Middle);
+		Flags = text.addTextInstance(startScript.currentScore + "/" + startScript.totalFlags, 0f, 0f, textScaleFactor, 2, new Color(1f, 1f, 1f, 1f), UITextAlignMode.Left, UITextVerticalAlignMode.Middle);
 		Flags.hidden = true;
-		FlagsP2 = text.addTextInstance(RuntimeServices.op_Addition(RuntimeServices.op_Addition(startScript.currentScoreP2.ToString(), "/"), startScript.totalFlags.ToString()), 0f, 0f, textScaleFactor, 2, new Color(1f, 1f, 1f, 1f), UITextAlignMode.Left, UITextVerticalAlignMode.Middle);
+		FlagsP2 = text.addTextInstance(startScript.currentScoreP2 + "/" + startScript.totalFlags, 0f, 0f, textScaleFactor, 2, new Color(1f, 1f, 1f, 1f), UITextAlignMode.Left, UITextVerticalAlignMode.Middle);
 		FlagsP2.hidden = true;
-		Stunts = text.addTextInstance(RuntimeServices.op_Addition(RuntimeServices.op_Addition(startScript.stuntScore.ToString(), "/"), startScript.totalStunts.ToString()), 0f, 0f, textScaleFactor, 2, new Color(1f, 1f, 1f, 1f), UITextAlignMode.Right, UITextVerticalAlignMode.Middle);
-		StuntsP2 = text.addTextInstance(RuntimeServices.op_Addition(RuntimeServices.op_Addition(startScript.stuntScoreP2.ToString(), "/"), startScript.totalStunts.ToString()), 0f, 0f, textScaleFactor, 2, new Color(1f, 1f, 1f, 1f), UITextAlignMode.Right, UITextVerticalAlignMode.Middle);
-		HighScore = text.addTextInstance(RuntimeServices.op_Addition(PlayerPrefs.GetInt("HighScore").ToString(), " PTS"), 0f, 0f, textScaleFactor * 0.5f, 2, Color.green, UITextAlignMode.Right, UITextVerticalAlignMode.Middle);
+		Stunts = text.addTextInstance(startScript.stuntScore + "/" + startScript.totalStunts, 0f, 0f, textScaleFactor, 2, new Color(1f, 1f, 1f, 1f), UITextAlignMode.Right, UITextVerticalAlignMode.Middle);
+		StuntsP2 = text.addTextInstance(startScript.stuntScoreP2 + "/" + startScript.totalStunts, 0f, 0f, textScaleFactor, 2, new Color(1f, 1f, 1f, 1f), UITextAlignMode.Right, UITextVerticalAlignMode.Middle);
+		HighScore = text.addTextInstance(PlayerPrefs.GetInt("HighScore") + " PTS", 0f, 0f, textScaleFactor * 0.5f, 2, Color.green, UITextAlignMode.Right, UITextVerticalAlignMode.Middle);
 		HighScore.positionFromBottomLeft(0.05f, 0.14f);
 		// Desktop single-player puts stunts top-left and flags top-right. Mobile puts both on the
 		// right, because the pause button takes the top-left corner at the same offset.
@@ -437,7 +437,7 @@ public class GUI_HUD : MonoBehaviour
 		}
 		HealthBarSprite = buttonUI.addSprite("HealthBarSprite.png", 0, 0, 10);
 		HealthBarSprite.positionFromCenter(0.41f, 0f);
-		// The bar is placed in pixels relative to its frame sprite: 39 px right of and 27 px above
+		// The bar is placed in pixels relative to its frame sprite: 39 px right of and 27 px below
 		// it in UIToolkit coordinates. It must be created after HealthBarSprite is positioned.
 		HealthBar = UIProgressBar.create(buttonUI, "HealthBar.png", 0, 0, false, 5, false);
 		Vector3 position = HealthBar.position;
@@ -541,7 +541,7 @@ public class GUI_HUD : MonoBehaviour
 		Loading = buttonUI.addSprite("Loading.png", 0, 0, 0);
 		// Frames run every 0.15 s. With nine frames, one cycle takes 1.35 s, and the doubled names
 		// hold those images for two frames.
-		UISpriteAnimation anim = Loading.addSpriteAnimation("anim", 0.15f, new string[] { "Loading.png", "Loading01.png", "Loading01.png", "Loading02.png", "Loading02.png", "Loading03.png", "Loading03.png", "Loading.png", "Loading.png" });
+		Loading.addSpriteAnimation("anim", 0.15f, new string[] { "Loading.png", "Loading01.png", "Loading01.png", "Loading02.png", "Loading02.png", "Loading03.png", "Loading03.png", "Loading.png", "Loading.png" });
 		Loading.positionFromCenter(0f, 0f);
 		Loading.hidden = true;
 		yield break;
@@ -911,7 +911,7 @@ public class GUI_HUD : MonoBehaviour
 								Controller1Btn.hidden = true;
 								Controller1BtnSelected.hidden = false;
 								pressOBtn.hidden = true;
-								Debug.Log(RuntimeServices.op_Addition(string.Empty, ouyaplayer));
+								Debug.Log(ouyaplayer);
 								loader.Players[0] = ouyaplayer;
 								// After one pad claims a slot, stick is set and the rest of the
 								// loop and the later slots ignore input until the 0.5 s window
@@ -924,14 +924,14 @@ public class GUI_HUD : MonoBehaviour
 					{
 						for (int i = 0; i < joysticks.Length; i++)
 						{
-							OuyaSDK.OuyaPlayer ouyaplayer2 = (OuyaSDK.OuyaPlayer)(i + 1);
-							if (InputManager.GetButton("Orbit", ouyaplayer2) && !stick)
+							OuyaSDK.OuyaPlayer ouyaplayer = (OuyaSDK.OuyaPlayer)(i + 1);
+							if (InputManager.GetButton("Orbit", ouyaplayer) && !stick)
 							{
 								Controller2Btn.hidden = true;
 								Controller2BtnSelected.hidden = false;
 								pressUBtn.hidden = true;
-								Debug.Log(RuntimeServices.op_Addition(string.Empty, ouyaplayer2));
-								loader.Players[1] = ouyaplayer2;
+								Debug.Log(ouyaplayer);
+								loader.Players[1] = ouyaplayer;
 								StartCoroutine(stickInTheWay());
 							}
 						}
@@ -940,14 +940,14 @@ public class GUI_HUD : MonoBehaviour
 					{
 						for (int i = 0; i < joysticks.Length; i++)
 						{
-							OuyaSDK.OuyaPlayer ouyaplayer3 = (OuyaSDK.OuyaPlayer)(i + 1);
-							if (InputManager.GetButton("Option", ouyaplayer3) && !stick)
+							OuyaSDK.OuyaPlayer ouyaplayer = (OuyaSDK.OuyaPlayer)(i + 1);
+							if (InputManager.GetButton("Option", ouyaplayer) && !stick)
 							{
 								Controller3Btn.hidden = true;
 								Controller3BtnSelected.hidden = false;
 								pressYBtn.hidden = true;
-								Debug.Log(RuntimeServices.op_Addition(string.Empty, ouyaplayer3));
-								loader.Players[2] = ouyaplayer3;
+								Debug.Log(ouyaplayer);
+								loader.Players[2] = ouyaplayer;
 								StartCoroutine(stickInTheWay());
 							}
 						}
@@ -956,14 +956,14 @@ public class GUI_HUD : MonoBehaviour
 					{
 						for (int i = 0; i < joysticks.Length; i++)
 						{
-							OuyaSDK.OuyaPlayer ouyaplayer4 = (OuyaSDK.OuyaPlayer)(i + 1);
-							if (InputManager.GetButton("Exit", ouyaplayer4) && !stick)
+							OuyaSDK.OuyaPlayer ouyaplayer = (OuyaSDK.OuyaPlayer)(i + 1);
+							if (InputManager.GetButton("Exit", ouyaplayer) && !stick)
 							{
 								Controller4Btn.hidden = true;
 								Controller4BtnSelected.hidden = false;
 								pressABtn.hidden = true;
-								Debug.Log(RuntimeServices.op_Addition(string.Empty, ouyaplayer4));
-								loader.Players[3] = ouyaplayer4;
+								Debug.Log(ouyaplayer);
+								loader.Players[3] = ouyaplayer;
 								StartCoroutine(stickInTheWay());
 							}
 						}
@@ -1040,7 +1040,7 @@ public class GUI_HUD : MonoBehaviour
 		yield return new WaitForSeconds(1f);
 		// The clip is assigned to the shared AudioSource, so a banner that starts later replaces
 		// one that is still playing.
-		if (HMaryAudio != null && (bool)audio)
+		if (HMaryAudio != null && audio)
 		{
 			audio.clip = HMaryAudio;
 			audio.Play();
@@ -1058,7 +1058,7 @@ public class GUI_HUD : MonoBehaviour
 	public virtual IEnumerator HailMaryReversed()
 	{
 		yield return new WaitForSeconds(1f);
-		if (HMaryRAudio != null && (bool)audio)
+		if (HMaryRAudio != null && audio)
 		{
 			audio.clip = HMaryRAudio;
 			audio.Play();
@@ -1076,7 +1076,7 @@ public class GUI_HUD : MonoBehaviour
 	public virtual IEnumerator EskimoRoll()
 	{
 		yield return new WaitForSeconds(1f);
-		if (ERollAudio != null && (bool)audio)
+		if (ERollAudio != null && audio)
 		{
 			audio.clip = ERollAudio;
 			audio.Play();
@@ -1094,7 +1094,7 @@ public class GUI_HUD : MonoBehaviour
 	public virtual IEnumerator BowStall()
 	{
 		yield return new WaitForSeconds(1f);
-		if (BStallAudio != null && (bool)audio)
+		if (BStallAudio != null && audio)
 		{
 			audio.clip = BStallAudio;
 			audio.Play();
@@ -1112,7 +1112,7 @@ public class GUI_HUD : MonoBehaviour
 	public virtual IEnumerator SternStall()
 	{
 		yield return new WaitForSeconds(1f);
-		if (SStallAudio != null && (bool)audio)
+		if (SStallAudio != null && audio)
 		{
 			audio.clip = SStallAudio;
 			audio.Play();
@@ -1130,7 +1130,7 @@ public class GUI_HUD : MonoBehaviour
 	public virtual IEnumerator Loop()
 	{
 		yield return new WaitForSeconds(1f);
-		if (LoopAudio != null && (bool)audio)
+		if (LoopAudio != null && audio)
 		{
 			audio.clip = LoopAudio;
 			audio.Play();
@@ -1311,12 +1311,12 @@ public class GUI_HUD : MonoBehaviour
 	/// </summary>
 	public virtual void ShowPoints(int points)
 	{
-		Debug.Log(RuntimeServices.op_Addition("Scored: ", points));
+		Debug.Log("Scored: " + points);
 		startScript.HighScore = startScript.HighScore + points;
 		PlayerPrefs.SetInt("HighScore", startScript.HighScore);
 		// The old glyphs are cleared before new text is assigned.
 		HighScore.clear();
-		HighScore.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, startScript.HighScore.ToString()), " PTS");
+		HighScore.text = startScript.HighScore + " PTS";
 	}
 	
 	/// <summary>

@@ -77,11 +77,5 @@ namespace Boo.Lang.Runtime
 			if (r > 0) Array.Copy(rhs, 0, result, l, r);
 			return result;
 		}
-
-		// UnityScript's string + anything: concatenates the text of both sides.
-		public static string op_Addition(string lhs, object rhs)
-		{
-			return lhs + (rhs == null ? string.Empty : rhs.ToString());
-		}
 	}
 }
