@@ -144,7 +144,7 @@ public class KayakerController : MonoBehaviour {
     IEnumerator Start () {
         
         //setting the players playername to the proper player for inputmanager
-        if(isPlayer == 1 || isPlayer == null){
+        if(isPlayer == 1){
             playerName = loader.Players[0];
 			 //load the accessories for the character
             StartCoroutine(LoadCharacterAccessories(1));
@@ -207,7 +207,6 @@ public class KayakerController : MonoBehaviour {
         waterCurrentMarkers = GameObject.FindGameObjectsWithTag("currentMarker");
         float dist = Mathf.Infinity;
  
-        GameObject closestMarker = null;
         foreach(GameObject t in(waterCurrentMarkers)){
 		// Squared distances are compared, which keeps the ordering of real distances without a
 		// square root. On ties the first marker found stays.
@@ -224,16 +223,16 @@ public class KayakerController : MonoBehaviour {
         return null;
     }
 	//collision detection 
-    void OnCollisionEnter(Collision collider){
+    void OnCollisionEnter(Collision collision){
 	//if player hits the water
-		FluidVolume vol = (FluidVolume)collider.gameObject.GetComponent(typeof(FluidVolume));
+		FluidVolume vol = (FluidVolume)collision.gameObject.GetComponent(typeof(FluidVolume));
         if(vol)
             collidingWater=true;
     }
  
-    void OnCollisionStay(Collision collider3){
+    void OnCollisionStay(Collision collision){
 		//if player hits the water
-		FluidVolume vol = (FluidVolume)collider3.gameObject.GetComponent(typeof(FluidVolume));
+		FluidVolume vol = (FluidVolume)collision.gameObject.GetComponent(typeof(FluidVolume));
         if(vol)
             collidingWater=true;
 		
@@ -242,13 +241,13 @@ public class KayakerController : MonoBehaviour {
  
  
         //checking if it hits the river edge, relected, reflected..
-        if(collider3.gameObject.name == "RBoundary" || collider3.gameObject.name == "LBoundary"){
+        if(collision.gameObject.name == "RBoundary" || collision.gameObject.name == "LBoundary"){
             // This impulse repeats on every physics step the kayak touches a boundary.
             rigidbody.AddForce(newFlippedForce*2,ForceMode.Impulse);
         
         }
         //check if the kayak is hitting a rock and subtract from health
-        else if(collider3.gameObject.name =="prefab_stone_gr9" || collider3.gameObject.name == "prefab_stone_gr8" || collider3.gameObject.name == "prefab_stone_gr2" || collider3.gameObject.name == "prefab_stone_gr1" || collider3.gameObject.name == "prefab_stone_gr7"){
+        else if(collision.gameObject.name =="prefab_stone_gr9" || collision.gameObject.name == "prefab_stone_gr8" || collision.gameObject.name == "prefab_stone_gr2" || collision.gameObject.name == "prefab_stone_gr1" || collision.gameObject.name == "prefab_stone_gr7"){
             // Health drops by 0.5% of its current value on every physics step of rock contact. For
             // example, 0.8 becomes 0.796, so longer scrapes cost more in total.
             if(!startScript.multiplayerPVP)
@@ -256,9 +255,9 @@ public class KayakerController : MonoBehaviour {
         }
     }
  
-    void OnCollisionExit(Collision collider2){
+    void OnCollisionExit(Collision collision){
 		//if player leaves the water
-		FluidVolume vol = (FluidVolume)collider2.gameObject.GetComponent(typeof(FluidVolume));
+		FluidVolume vol = (FluidVolume)collision.gameObject.GetComponent(typeof(FluidVolume));
         if(vol)
 		collidingWater=false;
     }
@@ -301,8 +300,7 @@ public class KayakerController : MonoBehaviour {
             foreach(GameObject obj in multiHiders){
                 float distance = Vector3.SqrMagnitude(obj.transform.position - transform.position);
      
-                ParticleSystem components = null;
-                components = (ParticleSystem)obj.GetComponent(typeof(ParticleSystem));
+                ParticleSystem components = (ParticleSystem)obj.GetComponent(typeof(ParticleSystem));
      
                 float minDistance = 50;
      
@@ -783,7 +781,7 @@ public class KayakerController : MonoBehaviour {
                 lSplash =true;
                 Vector3 tempPos = lSidePaddle.position;
                 tempPos.y = tempPos.y+.5f; //position has to be slightly above to give the player satisfactory bubbles
-                GameObject main = (GameObject)Instantiate(paddleSplash,tempPos,transform.rotation);
+                Instantiate(paddleSplash,tempPos,transform.rotation);
                 if(!pLAudio.audio.isPlaying){
                     pLAudio.audio.clip=paddleL;
                     pLAudio.audio.Play();
@@ -798,7 +796,7 @@ public class KayakerController : MonoBehaviour {
             rSplash =true;
             Vector3 tempPos = rSidePaddle.position;
             tempPos.y = tempPos.y+.5f;
-            GameObject main = (GameObject)Instantiate(paddleSplash,tempPos,Quaternion.identity);
+            Instantiate(paddleSplash,tempPos,Quaternion.identity);
             if(!pRAudio.audio.isPlaying){
                 pRAudio.audio.clip=paddleR;
                 pRAudio.audio.Play();
@@ -905,7 +903,7 @@ public class KayakerController : MonoBehaviour {
         // The playerSetup value must hold at least four comma-separated integers: helmet index,
         // helmet color, hair index, hair color. Fewer fields or a non-numeric field makes the
         // indexing or int.Parse below throw.
-        string[] selectedChar = charToLoad.Split(char.Parse(","));
+        string[] selectedChar = charToLoad.Split(',');
  
 		//position in array from playerpref
         int currentHelmet = int.Parse(selectedChar[0]);

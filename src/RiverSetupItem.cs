@@ -455,7 +455,7 @@ public class RiverSetupItem : MonoBehaviour
 		{
 				// Restores the name cleared in Start before any pick is stored.
 				sceneToLoadName = sceneToLoadNameSave;
-				int check = default (int);
+				int check = 0;
 				if (PlayerPrefs.GetInt (sceneToLoadNameSave + "Acheivement01") == 2) {
 						if (PlayerPrefs.GetInt (sceneToLoadNameSave + "Acheivement02") == 2) {
 								if (PlayerPrefs.GetInt (sceneToLoadNameSave + "Acheivement03") == 2) {
@@ -928,8 +928,8 @@ public class RiverSetupItem : MonoBehaviour
 		#region Mono
 		
 		/// <summary>
-		/// Unity does not call a method named Main by itself. gui and kayakBuilder are filled here
-		/// only when something calls Main, and otherwise keep their inspector values.
+		/// The engine calls Main after Awake, as for every script compiled from UnityScript, so gui
+		/// and kayakBuilder are looked up here, over their inspector values.
 		/// FindObjectOfType returns null when no such object is active.
 		/// </summary>
 		public virtual void Main ()
