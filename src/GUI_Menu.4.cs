@@ -98,7 +98,7 @@ public partial class GUI_Menu : MonoBehaviour {
         DragBarBG.positionFromTopRight(0.45f, -0.55f);
 
         // Only a start spot above the top edge; the name is re-placed after the reveal.
-        riverName.positionFromTopRight(-0.15f, 0.1f);
+        kayakNameText.positionFromTopRight(-0.15f, 0.1f);
 
         //--------------------------------ANIMATION--------------------------------------
         yield return new WaitForSeconds(0.2f);
@@ -163,7 +163,7 @@ public partial class GUI_Menu : MonoBehaviour {
         NameBox.hidden = false;
         NameBoxSelected.hidden = true;
         charName.hidden = false;
-        riverName.hidden = false;
+        kayakNameText.hidden = false;
         KayakNameBox.hidden = false;
         SpeedBarBG.hidden = false;
         AccelerationBarBG.hidden = false;
@@ -180,10 +180,10 @@ public partial class GUI_Menu : MonoBehaviour {
         // The target is built from NameBox's position, so it follows NameBox even if
         // NameBoxSelected was placed elsewhere.
         NameBoxSelected.positionTo(1f, NameBox.localPosition + new Vector3(0, Screen.height * (-0.1775f), 0), Easing.Quartic.easeInOut);
-        // charName is never positioned before this, so it slides toward a spot just below
-        // NameBox's start, offset by 0.1875 of the height.
+        // charName's target is built from NameBox's position too: a spot just below NameBox's
+        // start, offset by 0.1875 of the height.
         charName.positionTo(1f, NameBox.localPosition + new Vector3(0, Screen.height * (-0.1875f), 0), Easing.Quartic.easeInOut);
-        riverName.positionTo(1f, riverName.localPosition + new Vector3(0, Screen.height * (-0.12f), 0), Easing.Quartic.easeInOut);
+        kayakNameText.positionTo(1f, kayakNameText.localPosition + new Vector3(0, Screen.height * (-0.12f), 0), Easing.Quartic.easeInOut);
         KayakNameBox.positionTo(1f, KayakNameBox.localPosition + new Vector3(0, Screen.height * (-0.225f), 0), Easing.Quartic.easeInOut);
 
         ReturnBtn.hidden = false;
@@ -245,15 +245,15 @@ public partial class GUI_Menu : MonoBehaviour {
 
         // The kayak name is read from the KayakScript on the visible kayak. This throws if the
         // kayak has no such component.
-        riverName.text = ((KayakScript)kayakBuilder.visibleKayak.transform.GetComponent(typeof(KayakScript))).kayakName;
+        kayakNameText.text = ((KayakScript)kayakBuilder.visibleKayak.transform.GetComponent(typeof(KayakScript))).kayakName;
         // Snaps the name into place with no tween; any slide toward the earlier position is
         // overridden.
-        riverName.positionFromTopRight(0.06f, 0.15f);
+        kayakNameText.positionFromTopRight(0.06f, 0.15f);
         // Align names
 
-        var xMax = (riverName.position.x + riverName.width/2);
-        var namePosition = riverName.position;
+        var xMax = (kayakNameText.position.x + kayakNameText.width/2);
+        var namePosition = kayakNameText.position;
         namePosition.x = xMax;
-        riverName.position = namePosition;
+        kayakNameText.position = namePosition;
     }
 }

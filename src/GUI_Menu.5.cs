@@ -52,7 +52,7 @@ public partial class GUI_Menu : MonoBehaviour {
     NameBoxSelected.positionTo(1.0f, NameBox.localPosition + new Vector3(0, Screen.height * 0.1775f, 0), Easing.Quartic.easeInOut);
     charName.positionTo(1.0f, NameBox.localPosition + new Vector3(0, Screen.height * 0.1875f, 0), Easing.Quartic.easeInOut);
 
-    riverName.positionTo(1.0f, riverName.localPosition + new Vector3(0, Screen.height * 0.1875f, 0), Easing.Quartic.easeInOut);
+    kayakNameText.positionTo(1.0f, kayakNameText.localPosition + new Vector3(0, Screen.height * 0.1875f, 0), Easing.Quartic.easeInOut);
     ReturnBtn.positionTo(1.0f, ReturnBtn.localPosition + new Vector3(Screen.width * -0.215f, 0, 0), Easing.Quartic.easeInOut);
     ReturnBtnSelected.positionTo(1.0f, ReturnBtnSelected.localPosition + new Vector3(Screen.width * -0.215f, 0, 0), Easing.Quartic.easeInOut);
     ShortsBtn.positionTo(1.0f, ShortsBtn.localPosition + new Vector3(Screen.width * -0.29f, 0, 0), Easing.Quartic.easeInOut);
@@ -75,7 +75,7 @@ public partial class GUI_Menu : MonoBehaviour {
     // controls are hidden. If the wait were shorter, controls would vanish mid-slide.
     yield return new WaitForSeconds(1);
     KayakNameBox.hidden = true;
-    riverName.hidden = true;
+    kayakNameText.hidden = true;
     // Glasses, Shirt and Features are left in their unselected, visible state while everything
     // else is hidden.
     GlassesBtn.hidden = false;

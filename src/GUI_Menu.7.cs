@@ -99,9 +99,9 @@ public partial class GUI_Menu : UnityEngine.MonoBehaviour
                         it.charName = it.text.addTextInstance("Name", 0, 0, it.textScaleFactor * 0.8f, 1, new UnityEngine.Color(1, 1, 1, 1), UITextAlignMode.Center, UITextVerticalAlignMode.Middle);
                         it.charName.positionFromCenter(-0.58f, 0);
                         it.charName.hidden = true;
-                        it.riverName = it.text.addTextInstance("Kayak", 0, 0, it.textScaleFactor * 0.55f, 2, new UnityEngine.Color(1, 1, 1, 1), UITextAlignMode.Center, UITextVerticalAlignMode.Middle);
-                        it.riverName.positionFromTopRight(-0.15f, 0.1f);
-                        it.riverName.hidden = true;
+                        it.kayakNameText = it.text.addTextInstance("Kayak", 0, 0, it.textScaleFactor * 0.55f, 2, new UnityEngine.Color(1, 1, 1, 1), UITextAlignMode.Center, UITextVerticalAlignMode.Middle);
+                        it.kayakNameText.positionFromTopRight(-0.15f, 0.1f);
+                        it.kayakNameText.hidden = true;
                         it.playerNumberTxt = it.text.addTextInstance("Player 1", 0, 0, it.textScaleFactor, 2, new UnityEngine.Color(1, 1, 1, 1), UITextAlignMode.Center, UITextVerticalAlignMode.Middle);
                         it.playerNumberTxt.positionFromCenter(0.7f, 0);
                         it.playerNumberTxt.hidden = true;

@@ -155,7 +155,7 @@ public partial class GUI_Menu : MonoBehaviour {
 	public UIToolkit helpUI;
 	public UITextInstance playerNumberTxt;
 	public UITextInstance charName;
-	public UITextInstance riverName;
+	public UITextInstance kayakNameText;
 	public UITextInstance creditsText;
 	public UITextInstance hintText;
 	public UITextInstance instructions;

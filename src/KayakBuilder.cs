@@ -35,7 +35,7 @@ public class KayakBuilder : MonoBehaviour {
 		ShowKayak(currentPlayer);
 		//the menu makes its name label and bars a little later
 		if (gui == null) yield break;
-		while (gui.riverName == null || gui.DragBar == null) yield return 0;
+		while (gui.kayakNameText == null || gui.DragBar == null) yield return 0;
 		ShowStats(Shown());
 	}
 
@@ -107,7 +107,7 @@ public class KayakBuilder : MonoBehaviour {
 	//the kayak's name into the label, its stats into the bars
 	public virtual void ShowStats(KayakScript k) {
 		if (gui == null || k == null) return;
-		if (gui.riverName != null) gui.riverName.text = k.kayakName;
+		if (gui.kayakNameText != null) gui.kayakNameText.text = k.kayakName;
 		if (gui.DragBar == null) return;
 		//each bar is a share of the largest of that stat in the list
 		float speed = 0, acceleration = 0, tracking = 0, maneuver = 0, drag = 0;
@@ -131,7 +131,7 @@ public class KayakBuilder : MonoBehaviour {
 	public virtual void UnlockKayaks() {
 		kayaks.Clear();
 		if (kayakArray != null) kayaks.AddRange(kayakArray);
-		string[] boatNumbers = PlayerPrefs.GetString("unlockedKayaks").Split(","[0]);
+		string[] boatNumbers = PlayerPrefs.GetString("unlockedKayaks").Split(',');
 		foreach (string boatNumber in boatNumbers) if (boatNumber != string.Empty && lockedKayaks != null && lockedKayaks.Length - 1 >= int.Parse(boatNumber)) kayaks.Add(lockedKayaks[int.Parse(boatNumber)]);
 	}
 
