@@ -119,7 +119,7 @@ public class CharacterBuilder : MonoBehaviour {
 		int index = names.IndexOf(gui.charName.text);
 		if (index < 0) index = next ? 0 : names.Count - 1;
 		else index = Step(index, next, names.Count);
-		string[] saved = PlayerPrefs.GetString("Character_" + names[index]).Split(","[0]);
+		string[] saved = PlayerPrefs.GetString("Character_" + names[index]).Split(',');
 		int[] c = choices[currentPlayer];
 		for (int i = 0; i < c.Length; i++) c[i] = (i < saved.Length && saved[i] != string.Empty) ? int.Parse(saved[i]) : 0;
 		gui.charName.text = names[index];
@@ -218,7 +218,7 @@ public class CharacterBuilder : MonoBehaviour {
 	void Unlock(List<GameObject> list, GameObject[] open, GameObject[] locked, string key) {
 		list.Clear();
 		if (open != null) list.AddRange(open);
-		foreach (string number in PlayerPrefs.GetString(key).Split(","[0])) if (number != string.Empty && locked != null && locked.Length - 1 >= int.Parse(number)) list.Add(locked[int.Parse(number)]);
+		foreach (string number in PlayerPrefs.GetString(key).Split(',')) if (number != string.Empty && locked != null && locked.Length - 1 >= int.Parse(number)) list.Add(locked[int.Parse(number)]);
 	}
 
 	void SwapLayer(Texture2D[] layer, int row, bool next, int player) {
@@ -258,7 +258,7 @@ public class CharacterBuilder : MonoBehaviour {
 
 	List<string> SavedNames() {
 		List<string> names = new List<string>();
-		foreach (string n in PlayerPrefs.GetString("SavedCharacters").Split(","[0])) if (n != string.Empty) names.Add(n);
+		foreach (string n in PlayerPrefs.GetString("SavedCharacters").Split(',')) if (n != string.Empty) names.Add(n);
 		return names;
 	}
 

@@ -12,7 +12,7 @@ public partial class GUI_Menu : MonoBehaviour {
 		// isPlayer picks which player is customising. Values 2 to 4 read loader.Players at index
 		// isPlayer minus one. 0 is forced back to 1, so the first player is the default. Any other
 		// value leaves playerName as it was.
-		if(isPlayer == 1 || isPlayer == null || isPlayer == 0) { // prepare OUYA supplied identifiers
+		if(isPlayer == 1 || isPlayer == 0) { // prepare OUYA supplied identifiers
 			isPlayer = 1;
 			playerName = loader.Players[0]; // first one defaults to both playerName and Player #1.
 		} else if(isPlayer == 2) {
@@ -874,7 +874,7 @@ public partial class GUI_Menu : MonoBehaviour {
 					ShowControllerSelect(4);
 				}
 			} else if(CoOpBtn.hidden && !PvpBtn.hidden && !stick) {
-				// they are pressing DPAD up / PVP button is up screen
+				// co-op is highlighted: DPAD up or down moves to PvP
 				if(InputManager.GetButton("DDown", playerName) && !stick || InputManager.GetAxis("Vertical", playerName) > 0.8f && !stick) {
 					CoOpBtn.hidden = false;
 					CoOpBtnSelected.hidden = true;
@@ -896,7 +896,7 @@ public partial class GUI_Menu : MonoBehaviour {
 					StartCoroutine(stickInTheWay());
 				}
 			} else if(CoOpBtnSelected.hidden && !PvpBtnSelected.hidden && !stick) {
-				// are they pressing DPAD down / CO PLAY button is up screen
+				// PvP is highlighted: DPAD up or down moves to co-op
 				if(InputManager.GetButton("DDown", playerName) && !stick || InputManager.GetAxis("Vertical", playerName) > 0.8f && !stick) {
 					CoOpBtn.hidden = true;
 					CoOpBtnSelected.hidden = false;

@@ -140,13 +140,13 @@ public partial class GUI_Menu : MonoBehaviour
 		Player4BtnSelected.positionFromCenter (-.1f, -0.7f);
 	}
 	public virtual IEnumerator MultiPlayerDetection(){
-		string[] players = Input.GetJoystickNames();
+		string[] joysticks = Input.GetJoystickNames();
 		playerNum = 0;
 		// Counts connected joysticks, but the i < 4 test keeps the loop running to at least 4
 		// while the inner check adds only for real entries, so playerNum equals the number of
 		// joystick names reported, not capped at 4.
-		for (int i = 0; i < players.Length || i < 4; i ++){
-			if (i < players.Length){
+		for (int i = 0; i < joysticks.Length || i < 4; i ++){
+			if (i < joysticks.Length){
 				playerNum++;
 				print("player " + i);
 			}
@@ -156,8 +156,8 @@ public partial class GUI_Menu : MonoBehaviour
 		// location flags are touched.
 		if (playerNum < 2) yield break;
 
-		// All location flags are cleared before the multiplayer picker shows, so return and
-		// continue handlers fall through to none of their branches while the picker is up.
+		// All location flags are cleared before the multiplayer picker shows, so the pad handlers
+		// of those screens do not run while the picker is up.
 		startingLocation = false;
 		customizeLocation = false;
 		riverLocation = false;
@@ -206,7 +206,7 @@ public partial class GUI_Menu : MonoBehaviour
 		print("swapped river");
 	}
 
-	// for devs only. skip menu
+	// SwapRiver without the swap button's bounce: skips a finished first river.
 	public virtual IEnumerator SwapRiverD(string direction){
 		lastRiver = currentRiver;
 		if (direction.Equals("Down")){
@@ -260,8 +260,7 @@ public partial class GUI_Menu : MonoBehaviour
 			Loading.hidden = false;
 			Loading.playSpriteAnimation ("anim", 5);
 			yield return new WaitForSeconds (1.0f);
-			AsyncOperation river01Load = Application.LoadLevelAsync (((RiverSetupItem)riverSetups[currentRiver].GetComponent (typeof(RiverSetupItem))).sceneToLoadName);
-			yield return river01Load;
+			yield return Application.LoadLevelAsync (((RiverSetupItem)riverSetups[currentRiver].GetComponent (typeof(RiverSetupItem))).sceneToLoadName);
 		}
 	}
 	
@@ -283,8 +282,7 @@ public partial class GUI_Menu : MonoBehaviour
 		if (!loading && (((RiverSetupItem)riverSetups[randomNumber].GetComponent (typeof(RiverSetupItem))).sceneToLoadNameSave != string.Empty)) {
 			Debug.Log ("loading");
 			loading = true;
-			AsyncOperation river02Load = Application.LoadLevelAsync ("RiverPractice");
-			yield return river02Load;
+			yield return Application.LoadLevelAsync ("RiverPractice");
 		} else {
 			Debug.Log ("help me " + randomNumber + " " + loading);
 		}
