@@ -86,8 +86,7 @@ public class AnimatedTextureUV : MonoBehaviour
 			
 		}else{
 		
-			var offset2 = new Vector2 (0,0);
-			renderer.material.SetTextureOffset ("_MainTex", offset2);
+			renderer.material.SetTextureOffset ("_MainTex", Vector2.zero);
 		}
 	}
 

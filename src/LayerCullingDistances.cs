@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 
 [Serializable]
+[AddComponentMenu("Camera/CullingDistances")]
 public class LayerCullingDistances : MonoBehaviour
 {
     public float distanceToCull;
@@ -20,15 +21,14 @@ public class LayerCullingDistances : MonoBehaviour
     {
         // Unity reads one distance per layer, 32 entries; a zero entry keeps the far clip plane,
         // so only layers 12 to 14 are cut short.
-        float[] a = new float[32];
-        a[12] = distanceToCull;
-        a[13] = distanceToCullLONG;
-        a[14] = distanceToCullRiver;
-        camera.layerCullDistances = a;
+        float[] distances = new float[32];
+        distances[12] = distanceToCull;
+        distances[13] = distanceToCullLONG;
+        distances[14] = distanceToCullRiver;
+        camera.layerCullDistances = distances;
     }
 
     public virtual void Main()
     {
-        new AddComponentMenu("Camera/CullingDistances");
     }
 }

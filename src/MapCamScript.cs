@@ -20,11 +20,9 @@ public class MapCamScript : MonoBehaviour
         {
             // Copies only the player's yaw, keeping this camera's pitch and roll, so the map turns
             // with the heading.
-            var y = player.eulerAngles.y;
-            var tmp_a = transform.eulerAngles;
-            var tmp_b = (y);
-            tmp_a.y = tmp_b;
-            transform.eulerAngles = tmp_a;
+            var angles = transform.eulerAngles;
+            angles.y = player.eulerAngles.y;
+            transform.eulerAngles = angles;
         }
     }
 

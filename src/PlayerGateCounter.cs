@@ -115,7 +115,7 @@ public class PlayerGateCounter : MonoBehaviour
     /// </summary>
     public virtual void CompletedGate(int player)
     {
-        GameObject effect = (GameObject)Instantiate(GateCompleteEffect, transform.position + new Vector3(0, 5, 0), Quaternion.identity);
+        Instantiate(GateCompleteEffect, transform.position + new Vector3(0, 5, 0), Quaternion.identity);
         if (audioClip != null)
         {
             audioGateMaster.clip = audioClip;
@@ -143,7 +143,7 @@ public class PlayerGateCounter : MonoBehaviour
     /// </summary>
     public virtual void IncompleteGate()
     {
-        GameObject effect2 = (GameObject)Instantiate(GateWrongEffect, transform.position + new Vector3(0, 5, 0), Quaternion.identity);
+        Instantiate(GateWrongEffect, transform.position + new Vector3(0, 5, 0), Quaternion.identity);
         if (audioClipX != null)
         {
             audioGateMaster.clip = audioClipX;

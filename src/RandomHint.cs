@@ -8,11 +8,9 @@ public class RandomHint : MonoBehaviour
 
     public virtual string hint()
     {
-        string coin = (null);
         // Integer Range excludes the upper bound, so index stays within hints.
         int index = UnityEngine.Random.Range(0, hints.Length);
-        coin = hints[index];
-        return coin;
+        return hints[index];
     }
 
     public virtual void Main()
