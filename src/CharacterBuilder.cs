@@ -82,7 +82,7 @@ public class CharacterBuilder : MonoBehaviour {
 
 	public virtual void SwapSkin(bool next, int player) { SwapLayer(skinTones, 4, next, player); }
 	public virtual void SwapEyes(bool next, int player) { SwapLayer(faces, 5, next, player); }
-	public virtual void SwapEyesX(bool next, int player) { SwapLayer(glasses, 6, next, player); }
+	public virtual void SwapGlasses(bool next, int player) { SwapLayer(glasses, 6, next, player); }
 	public virtual void SwapFeatures(bool next, int player) { SwapLayer(features, 7, next, player); }
 	public virtual void SwapLifeJacket(bool next, int player) { SwapLayer(lifeJackets, 8, next, player); }
 	public virtual void SwapShirt(bool next, int player) { SwapLayer(shirts, 9, next, player); }

@@ -447,10 +447,10 @@ public partial class GUI_Menu : MonoBehaviour {
 					StartCoroutine(stickInTheWay());
 				} else if(InputManager.GetButton("DLeft", playerName) && !stick || InputManager.GetAxis("Roll", playerName) > 0.8f && !stick) {
 					StartCoroutine(stickInTheWay());
-					characterBuilder.SwapEyesX(false, isPlayer);
+					characterBuilder.SwapGlasses(false, isPlayer);
 				} else if(InputManager.GetButton("DRight", playerName) && !stick || InputManager.GetAxis("Roll", playerName) < -0.8f && !stick) {
 					StartCoroutine(stickInTheWay());
-					characterBuilder.SwapEyesX(true, isPlayer);
+					characterBuilder.SwapGlasses(true, isPlayer);
 				} else if(InputManager.GetButton("Acceleration", playerName) && !stick) {
 				}
 			//are they pressing DPAD up/ next button / FEATURE BANNER SCREEN

@@ -535,7 +535,7 @@ public partial class GUI_Menu : MonoBehaviour
 		characterBuilder.SwapEyes (true, isPlayer);
 	}
 	public virtual void onTouchGlassesBtn(){
-		characterBuilder.SwapEyesX (true, isPlayer);
+		characterBuilder.SwapGlasses (true, isPlayer);
 	}
 	public virtual void onTouchFeaturesBtn(){
 		characterBuilder.SwapFeatures (true, isPlayer);
