@@ -8,14 +8,11 @@ public class GateMaster : MonoBehaviour
 
 	//this script spawns the other gatenode objects in
 
-	//gates is the object to spawn, gatesArray are the empty positions it spawns at
+	//gateGameObject is the object to spawn, gateArray are the empty positions it spawns at
 	public GameObject gateGameObject; //the trigger gates to load in- spawns on level load
 
 	public Transform[] gateArray;
 	
-	
-	//this is changed per level and mostly determines the overall flow of the gates
-	// whether they are prdoucal, loose etc
 	
 	[HideInInspector]
 	public StartScript startScript;
@@ -31,7 +28,7 @@ public class GateMaster : MonoBehaviour
 	}
 	
 	
-	// Like Start() but return false to wait in this state. Manditory use of return to move to next state
+	// Called by StartScript's setup; always returns true.
 	public bool BuildScene() {
 
 		//spawn in needed gates from variables at empty transform collection
@@ -43,7 +40,7 @@ public class GateMaster : MonoBehaviour
 			gatesInstance.transform.parent = gateArray[i].transform;
 		}
 
-		startScript.gatesArePresent=true; //turns off collision between players and gates
+		startScript.gatesArePresent=true; //gate counters and gate scoring are on
 		gui.Flags.hidden = false;
 		gui.FlagsSprite.hidden = false;
 

@@ -27,7 +27,7 @@ public class GateNodeB : MonoBehaviour
 	if(collider.GetComponent<KayakerController>() == null)
 			return ;
 		
-		//send message back to the planet master script
+		//tell the gate's counter which player passed
 
 		collisionTracker.SetPlayer(collider.GetComponent<KayakerController>().isPlayer);
 		
