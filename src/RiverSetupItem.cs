@@ -137,17 +137,17 @@ public class RiverSetupItem : MonoBehaviour
 				sceneToLoadName = "";
 				yield return new WaitForSeconds (0.2f);
 		
-				RiverNameText = gui.text.addTextInstance (RiverName, 0, 0, gui.textScaleFactor, 4, new Color (1, 1, 1, 1), UIToolkitNameSpace.UITextAlignMode.left, UIToolkitNameSpace.UITextVerticalAlignMode.middle);
+				RiverNameText = gui.text.addTextInstance (RiverName, 0, 0, gui.textScaleFactor, 4, new Color (1, 1, 1, 1), UIToolkitNameSpace.UITextAlignMode.Left, UIToolkitNameSpace.UITextVerticalAlignMode.Middle);
 				RiverNameText.positionFromCenter (-0.3f, 1.5f);
 				RiverNameText.hidden = true;
 		
-				RiverDescriptionText = gui.riverText.addTextInstance (RiverDescription, 0, 0, gui.textScaleFactor * 0.45f, 4, new Color (1, 1, 1, 1), UIToolkitNameSpace.UITextAlignMode.left, UIToolkitNameSpace.UITextVerticalAlignMode.top);
+				RiverDescriptionText = gui.riverText.addTextInstance (RiverDescription, 0, 0, gui.textScaleFactor * 0.45f, 4, new Color (1, 1, 1, 1), UIToolkitNameSpace.UITextAlignMode.Left, UIToolkitNameSpace.UITextVerticalAlignMode.Top);
 				RiverDescriptionText.positionFromCenter (-0.05f, 1.2f);
 				RiverDescriptionText.hidden = true;
 		
 				// Counter text from the gui arrays. For example, 3 setups and 4 locked gives "3 /
 				// 9 Rivers ".
-				RiverUnlockedText = gui.riverText.addTextInstance (gui.riverSetups.Length + " / " + (gui.riverSetupsLocked.Length + 5) + " Rivers ", 0, 0, gui.textScaleFactor * 0.85f, 4, new Color (1, 1, 1, 1), UIToolkitNameSpace.UITextAlignMode.center, UIToolkitNameSpace.UITextVerticalAlignMode.top);
+				RiverUnlockedText = gui.riverText.addTextInstance (gui.riverSetups.Length + " / " + (gui.riverSetupsLocked.Length + 5) + " Rivers ", 0, 0, gui.textScaleFactor * 0.85f, 4, new Color (1, 1, 1, 1), UIToolkitNameSpace.UITextAlignMode.Center, UIToolkitNameSpace.UITextVerticalAlignMode.Top);
 				RiverUnlockedText.positionFromCenter (0.9f, 0);
 				RiverUnlockedText.hidden = true;
 		
@@ -155,7 +155,7 @@ public class RiverSetupItem : MonoBehaviour
 				LockIcon.positionFromCenter (0.88f, 0.14f);
 				LockIcon.hidden = true;
 		
-				AcheivementDescriptionText = gui.riverText.addTextInstance (" ", 0, 0, gui.textScaleFactor * 0.45f, 4, new Color (1, 1, 1, 1), UIToolkitNameSpace.UITextAlignMode.left, UIToolkitNameSpace.UITextVerticalAlignMode.top);
+				AcheivementDescriptionText = gui.riverText.addTextInstance (" ", 0, 0, gui.textScaleFactor * 0.45f, 4, new Color (1, 1, 1, 1), UIToolkitNameSpace.UITextAlignMode.Left, UIToolkitNameSpace.UITextVerticalAlignMode.Top);
 				AcheivementDescriptionText.positionFromCenter (0.3f, 1.0f);
 				AcheivementDescriptionText.hidden = true;
 		

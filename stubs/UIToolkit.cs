@@ -8,21 +8,8 @@ using UnityEngine;
 
 namespace UIToolkitNameSpace
 {
-	// What the positioning calls work on: sprites and text instances.
-	public interface IPositionable
-	{
-		void positionFromCenter(float percentFromTop, float percentFromLeft);
-		void positionFromTopLeft(float percentFromTop, float percentFromLeft);
-		void positionFromTopRight(float percentFromTop, float percentFromRight);
-		void positionFromBottomLeft(float percentFromBottom, float percentFromLeft);
-		void positionFromBottomRight(float percentFromBottom, float percentFromRight);
-		void positionFromRight(float percentFromCenter, float percentFromRight);
-		void positionCenter();
-		void pixelsFromTopLeft(int top, int left);
-	}
-
 	// Anything a toolkit shows: keeps its place, scale, colour and tweens.
-	public class UIObject : IPositionable
+	public class UIObject
 	{
 		public UISpriteManager manager;
 		public bool hidden;

@@ -5,9 +5,9 @@ using UnityEngine;
 
 namespace UIToolkitNameSpace
 {
-	public enum UITextAlignMode { Left, Center, Right, left = Left, center = Center }
+	public enum UITextAlignMode { Left, Center, Right }
 
-	public enum UITextVerticalAlignMode { Top, Middle, Bottom, top = Top, middle = Middle }
+	public enum UITextVerticalAlignMode { Top, Middle, Bottom }
 
 	public enum UITextLineWrapMode { None, MinimumLength }
 
