@@ -293,7 +293,7 @@ namespace UnityEngine
 				Input.BeginFrame();
 				Time.frameCount++;
 				// one frame is one fixed step of simulated time, scaled by timeScale
-				double fixedStep = Math.Round((double)Time.fixedDeltaTime, 7), dt = Math.Round(fixedStep * Time.timeScale, 7);
+				double fixedStep = Math.Round(Time.fixedDeltaTime, 7), dt = Math.Round(fixedStep * Time.timeScale, 7);
 				Time.Advance(dt);
 				RunStarts();
 				fixedAccum += dt;

@@ -46,10 +46,9 @@ namespace UnityEngine
 		{
 			if (set.Contains(key))
 				return true;
-			int k = (int)key;
-			if (k >= 330 && k <= 349)
+			if (key >= KeyCode.JoystickButton0 && key <= KeyCode.JoystickButton19)
 				for (int j = 0; j < 8; j++)
-					if (set.Contains((KeyCode)(350 + j * 20 + k - 330)))
+					if (set.Contains(KeyCode.Joystick1Button0 + j * 20 + (key - KeyCode.JoystickButton0)))
 						return true;
 			return false;
 		}
