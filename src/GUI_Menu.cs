@@ -178,7 +178,7 @@ public partial class GUI_Menu : MonoBehaviour {
 	public string[] joystickNames;
 	
 	/// <summary>
-	/// Unity runs an IEnumerator Start as a coroutine: the menu start-up (StartGenerator, GUI_Menu.7.cs).
+	/// Unity runs an IEnumerator Start as a coroutine: the menu start-up (StartGenerator, GUI_Menu.StartGenerator.cs).
 	/// </summary>
 	public virtual IEnumerator Start () {
 		return new StartGenerator(this).GetEnumerator();
